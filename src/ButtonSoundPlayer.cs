@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class ButtonSoundPlayer : MonoBehaviour 
+{
+	public AudioSource mainMenuAudioSource;
+
+
+    void Awake()
+    {
+        // Keeps button clicks audible while the listener is paused and unaffected by listener
+        // volume.
+        mainMenuAudioSource.ignoreListenerPause = true;
+        mainMenuAudioSource.ignoreListenerVolume = true;
+    }
+
+	public void PlaySound()
+	{
+        if (PlayerPrefs.GetString("IsSoundEnabled").Equals("true"))
+        {
+            mainMenuAudioSource.Play();
+        }
+    }
+}
