@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using MiniJSON;
 using MM;
-using MMConstants;
+using static MMConstants;
 using UnityEngine;
 using UnityEngine.UI;
 

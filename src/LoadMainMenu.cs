@@ -24,7 +24,7 @@ public class LoadMainMenu : MonoBehaviour {
 
 	void Start () {
 		loadingBar.value = 0;
-		if (SceneManager.GetActiveScene ().name == "MunnaMichael_Game")
+		if (SceneManager.GetActiveScene ().name == "MainMenu")
 			loadScene = "MunnaMichael_Game";
 		else
 			loadScene = "MainMenu";

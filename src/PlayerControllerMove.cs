@@ -406,6 +406,11 @@ public class PlayerControllerMove :  CharacterMainClass
         while (true)
         {
             ZZPowerUpActive();
+            // The magnet picks up every coin within its reach.
+            if (magentCollecter.activeSelf)
+                foreach (Collider coin in Physics.OverlapSphere(magentCollecter.transform.position, 15))
+                    if (coin.CompareTag("Coin"))
+                        OnTriggerEnter(coin);
             if (!stopTimer)
             {
                 if (!PlayerManager.Instance.pause)
@@ -1814,6 +1819,13 @@ public class PlayerControllerMove :  CharacterMainClass
             playerPreFallPostion = transform.position;
             playerPreFallPostion.z -= 10;
             GameplayUIManager.Instance.PlayTutorial(target.gameObject.name );
+        }
+        if (target.CompareTag("Coin"))
+        {
+            PlayerManager.Instance.coinCount += PlayerManager.Instance.isCapsDoubler ? 2 : 1;
+            SoundManeger.Instance.playerSoundManager.PlaySound("coinCollectionSound");
+            GameplayUIManager.Instance.VerticalBarIncrease(1);
+            target.gameObject.SetActive(false);
         }
         // Pickups match on the exact object name, with or without "(Clone)". Renaming a prefab
         // stops it from matching.

@@ -464,9 +464,7 @@ public class PlayerLoseUIManager : MonoBehaviour
             }
             else
             {
-                // This sets a different key from the one checked above, so "PlayerReviveCount" is
-                // never created here.
-                PlayerPrefs.SetInt("PlayerDeadCount", 1);
+                PlayerPrefs.SetInt("PlayerReviveCount", 1);
             }
         }
         else

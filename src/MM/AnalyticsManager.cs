@@ -166,7 +166,7 @@ namespace MM {
             GoogleAnalyticsV4.getInstance().StartSession();
         }
 
-        public void AddGoogleEvent(string eventCategory, string eventAction, string eventLabel, long value) {
+        public void AddGoogleEvent(string eventCategory, string eventAction, string eventLabel, long value = 0) {
             GoogleAnalyticsV4.getInstance().LogEvent(eventCategory, eventAction, eventLabel, value);
         }
 

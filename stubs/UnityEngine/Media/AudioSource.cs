@@ -1,0 +1,28 @@
+// Part of the stand-in for the Unity engine: AudioSource keeps its settings and whether it plays;
+// there is no sound output.
+namespace UnityEngine
+{
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public bool mute;
+		public bool loop;
+		public bool ignoreListenerVolume;
+		public bool ignoreListenerPause;
+		float m_Volume = 1f;
+		internal AudioClip lastOneShot;
+
+		public float volume
+		{
+			get { return m_Volume; }
+			set { m_Volume = Mathf.Clamp01(value); }
+		}
+
+		public bool isPlaying { get; private set; }
+
+		public void Play() { isPlaying = true; }
+		public void Pause() { isPlaying = false; }
+		public void Stop() { isPlaying = false; }
+		public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
+	}
+}

@@ -1,0 +1,10 @@
+// Part of the stand-in for the Unity engine: Vector2.
+namespace UnityEngine
+{
+	public struct Vector2
+	{
+		public float x, y;
+
+		public Vector2(float x, float y) { this.x = x; this.y = y; }
+	}
+}

@@ -1,0 +1,166 @@
+using Xunit;
+using UnityEngine;
+using static Game;
+
+/// <summary>
+/// The jobs played from the splash and the main menu (DESIGN.md, "The jobs").
+/// </summary>
+public class MenuJobs
+{
+	[Fact] // 1
+	public void SplashLeadsToTheMainMenu ()
+	{
+		Install ();
+		Launch ();
+		Do ("wait 3");
+		Assert.Equal ("SplashScreen", Scene);
+		Do ("wait 17");
+		Assert.Equal ("MainMenu", Scene);
+		Assert.Equal ("MAIN MENU", Shown ("Title"));
+	}
+
+	[Fact] // 2
+	public void CharacterChoiceIsKeptForTheNextStart ()
+	{
+		Menu ();
+		Assert.Equal ("BOY", Shown ("Boy"));
+		Do ("click RonnieController.NextNPreviousButtonPressed");
+		Launch ();
+		Do ("wait 20");
+		Assert.Equal ("FEMALE", Shown ("Female"));
+		Assert.Null (Shown ("Boy"));
+		Do ("click MainMenuUIManager.PlayButtonClicked", "wait 2");
+		Assert.Equal (1, PlayerManager.Instance.playerNumber);
+		Assert.True (Active ("Lady"));
+	}
+
+	[Fact] // 3
+	public void SettingsMuteAndResetData ()
+	{
+		Menu ();
+		Do ("click MainMenuUIManager.SettingsButtonClicked", "click SettingsUIManager.VolumeButtonClicked");
+		Assert.Equal ("SOUND OFF", Shown ("SoundOff"));
+		Assert.Equal (0f, AudioListener.volume);
+		Assert.Equal ("false", PlayerPrefs.GetString ("IsSoundEnabled"));
+		Give ("Coins", "700");
+		Do ("click SettingsUIManager.RestData", "wait 1.5");
+		Assert.False (PlayerPrefs.HasKey ("IsSoundEnabled"));
+		Assert.Equal ("0", Saved["Coins"]);
+		Assert.Equal ("MAIN MENU", Shown ("Title"));
+	}
+
+	[Fact] // 4
+	public void LeaderboardUnlocksAnAchievementForCoins ()
+	{
+		Menu ();
+		Give ("Coins", "600");
+		Do ("click MainMenuUIManager.LeaderboardButtonClicked");
+		Assert.Equal ("UNLOCK", Shown ("Mission1Unlock"));
+		Do ("click LeaderBoardUIManager.UnlockAchievementBuy 1");
+		Assert.Equal ("100", Shown ("Coins"));
+		Assert.Equal ("2X", Shown ("Multiplier"));
+		Assert.Null (Shown ("Mission1Unlock"));
+		Assert.Equal ("1", ((System.Collections.IDictionary)Saved["Achievements"])["Runner"]);
+		Assert.Equal ("100", Saved["Coins"]);
+	}
+
+	[Fact] // 5
+	public void StoreSaysUnpaidWhenBuyingCoins ()
+	{
+		Menu ();
+		Do ("click MainMenuUIManager.StoreButtonClicked", "wait 0.5", "click OpenIABTest.PurchaseConsum com.lorrevio.munnamichael.coins", "wait 0.2");
+		Assert.Equal ("OOPS! PURCHASE UNSUCCESSFUL!", Shown ("StoreMessage"));
+		Assert.Equal ("0", Saved["Coins"]);
+		Do ("wait 3", "click OpenIABTest.OnRestoreButtonClicked", "wait 0.2");
+		Assert.Equal ("YOU HAVE N'T PURCHASED \\n REMOVE ADS!!", Shown ("StoreMessage"));
+		Assert.False (PlayerPrefs.HasKey ("RemoveAds"));
+	}
+
+	[Fact] // 19
+	public void LevelCarouselBringsTheNextLevel ()
+	{
+		Menu ();
+		Do ("click LevelSelectionImageController.NextButtonClicked", "wait 1");
+		Assert.Equal (0f, Object ("Level2").transform.position.x, 2);
+		Assert.Equal (-10f, Object ("Level1").transform.position.x, 2);
+		Assert.Equal (2, MainMenuUIManager.Instance.fromGCLevel);
+		Do ("click LevelSelectionImageController.PreviousLevel", "wait 1");
+		Assert.Equal (0f, Object ("Level1").transform.position.x, 2);
+		Assert.Equal (1, MainMenuUIManager.Instance.fromLALevel);
+	}
+
+	[Fact] // 20
+	public void DailyBonusOncePerDay ()
+	{
+		Menu ();
+		Assert.Contains ("OnClickCheckDailyBonus True", Do ("click Testing.OnClickCheckDailyBonus"));
+		Do ("click Testing.OnClickAddDailyBonus");
+		Assert.Contains ("OnClickCheckDailyBonus False", Do ("click Testing.OnClickCheckDailyBonus"));
+		Do ("click Testing.OnClickDeleteDailyBonus");
+		Assert.Contains ("OnClickCheckDailyBonus True", Do ("click Testing.OnClickCheckDailyBonus"));
+	}
+
+	[Fact] // 21
+	public void AdsShowAVideoAndAnInterstitial ()
+	{
+		Menu ();
+		Assert.Contains ("HandleAction Complete", Do ("click Testing.LoadAd", "click Testing.ShowAd", "wait 0.1"));
+		Assert.Contains ("HandleAction True", Do ("click Testing.LoadIntAd 0", "click Testing.ShowIntAd 0", "wait 0.1"));
+	}
+
+	[Fact] // 22
+	public void AnalyticsAndRemindersWhileAway ()
+	{
+		Menu ();
+		string away = Do ("background");
+		Assert.Contains ("Flurry event: Play {MaxGameSession=", away);
+		Assert.Contains ("LocalNotification: scheduled 30 in 00:30:00", away);
+		Assert.Equal (3, LocalNotification.Scheduled.Count);
+		Do ("foreground");
+		Assert.Empty (LocalNotification.Scheduled);
+	}
+
+	[Fact] // 23
+	public void FacebookLoginAndLogoutFromSettings ()
+	{
+		Menu ();
+		Do ("click MainMenuUIManager.SettingsButtonClicked", "click SettingsUIManager.LoginNLogout", "wait 0.1");
+		Assert.Equal ("LOG IN", Shown ("Message"));
+		Assert.True (Active ("LogoutButton"));
+		Do ("wait 3", "click SettingsUIManager.LoginNLogout", "wait 0.1");
+		Assert.Equal ("LOG OUT", Shown ("Message"));
+		Assert.False (Facebook.Unity.FB.IsLoggedIn);
+	}
+
+	[Fact] // 26
+	public void StoreTitleAndTabsToggle ()
+	{
+		Menu ();
+		Do ("click MainMenuUIManager.StoreButtonClicked");
+		Assert.Equal ("STORE", Shown ("StoreTitle"));
+		Assert.Null (Shown ("Title"));
+		Do ("click StoreUIManager.BackButtonClicked");
+		Assert.Equal ("MAIN MENU", Shown ("Title"));
+		Assert.Null (Shown ("StoreTitle"));
+	}
+
+	[Fact] // 27
+	public void GreedyFloatAdShowsItsButton ()
+	{
+		Menu ();
+		Assert.True (Active ("FloatAdButton"));
+	}
+
+	[Fact] // 28
+	public void OfflineStoreDoesNotCallTheBilling ()
+	{
+		Install ("none");
+		Launch ();
+		Assert.Contains ("check inter net connection.....False", Do ("wait 20"));
+		Assert.DoesNotContain ("OpenIAB: purchase", Do ("click MainMenuUIManager.StoreButtonClicked", "click OpenIABTest.PurchaseConsum com.lorrevio.munnamichael.coins", "wait 0.2"));
+		Assert.True (Active ("Waiting"));
+		Assert.Null (Shown ("StoreMessage"));
+	}
+
+	static GameObject Object (string name) => System.Linq.Enumerable.First (EngineHost.AllObjects (), o => o.name == name);
+}
