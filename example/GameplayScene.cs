@@ -18,7 +18,7 @@ public static class GameplayScene
 	public static void Build ()
 	{
 		Obj<DatabaseManager> ("DatabaseManager");
-		TouchController touch = Obj<TouchController> ("TouchController");
+		Obj<TouchController> ("TouchController");
 		PlayerManager players = Obj<PlayerManager> ("PlayerManager");
 
 		// The intro camera (BankAnimationController and the follow script on the animated object), and

@@ -140,7 +140,8 @@ public class PlayerManager : MonoBehaviour
         while (speedMove < onRunSpeed)
         {
             yield return new WaitForSeconds(1f);
-            speedMove = Mathf.Min(speedMove + 1, onRunSpeed);
+            if (speedMove < onRunSpeed)
+                speedMove++;
         }
     }
 

@@ -74,10 +74,33 @@ public static class Game
 		Do ("wait 20");
 	}
 
-	/// <summary>From the menu, Play: the run begins once the intro hands over.</summary>
-	public static void Run ()
+	/// <summary>From the menu, Play (the tutorial on or, as after a first game, off): runs until the intro hands over.</summary>
+	public static PlayerManager Run (bool tutorial = true)
 	{
 		Menu ();
-		Do ("click MainMenuUIManager.PlayButtonClicked", "wait 6");
+		if (!tutorial)
+			Give ("TutorialStatus", "0");
+		Do ("click MainMenuUIManager.PlayButtonClicked");
+		Until (() => PlayerManager.Instance != null && PlayerManager.Instance.isPlaying);
+		return PlayerManager.Instance;
+	}
+
+	/// <summary>Plays frames until the condition holds (at most the given seconds).</summary>
+	public static void Until (Func<bool> done, float seconds = 30)
+	{
+		for (int i = 0; i < seconds * 30 && !done (); i++)
+			EngineHost.Step ();
+		Xunit.Assert.True (done (), "waited " + seconds + " s");
+	}
+
+	/// <summary>A run without the tutorial: keeps out of the coins in the left lane, then steps back in front of the first obstacle.</summary>
+	public static PlayerManager Crash ()
+	{
+		PlayerManager run = Run (false);
+		Do ("key LeftArrow");
+		Until (() => run.currentPlayer.transform.position.z > 520);
+		Do ("key RightArrow");
+		Until (() => run.isDead);
+		return run;
 	}
 }
