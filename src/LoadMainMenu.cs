@@ -24,7 +24,8 @@ public class LoadMainMenu : MonoBehaviour {
 
 	void Start () {
 		loadingBar.value = 0;
-		if (SceneManager.GetActiveScene ().name == "MainMenu")
+		// The menu's loading screen and the gameplay's restart screen start a run; the others go to the menu.
+		if (SceneManager.GetActiveScene ().name == "MainMenu" || (GameplayUIManager.Instance != null && gameObject == GameplayUIManager.Instance.gameplayLoad))
 			loadScene = "MunnaMichael_Game";
 		else
 			loadScene = "MainMenu";

@@ -93,10 +93,12 @@ public static class Game
 		Xunit.Assert.True (done (), "waited " + seconds + " s");
 	}
 
-	/// <summary>A run without the tutorial: keeps out of the coins in the left lane, then steps back in front of the first obstacle.</summary>
-	public static PlayerManager Crash ()
+	/// <summary>A run without the tutorial (ad-free: as after buying remove-ads): keeps out of the coins in the left lane, then steps back in front of the first obstacle.</summary>
+	public static PlayerManager Crash (bool adFree = false)
 	{
 		PlayerManager run = Run (false);
+		if (adFree)
+			PlayerPrefs.SetInt ("RemoveAds", 1);
 		Do ("key LeftArrow");
 		Until (() => run.currentPlayer.transform.position.z > 520);
 		Do ("key RightArrow");

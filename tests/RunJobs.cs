@@ -78,8 +78,12 @@ public class RunJobs
 	{
 		PlayerManager run = Run (false);
 		GameObject car = EngineHost.AllObjects ().First (o => o.name == "Jaguaar(Clone)" && o.transform.position.x < 0);
-		Do ("key LeftArrow");
+		// Right lane, then over to the left lane past most of its coins (a full bar's skates would smash the car).
+		Do ("key RightArrow");
+		Until (() => At (run).z > 700);
+		Do ("key LeftArrow", "wait 0.3", "key LeftArrow");
 		Until (() => run.isDead, 40);
+		Assert.False (run.isBikemode);
 		Assert.True (car.transform.position.z > 1500);
 		Assert.True (Mathf.Abs (At (run).z - car.transform.position.z) < 10);
 	}
@@ -98,9 +102,7 @@ public class RunJobs
 	[Fact] // 13
 	public void GameOverBanksCoinsAndSavesTheHighScore ()
 	{
-		Install ();
-		PlayerPrefs.SetInt ("RemoveAds", 1);
-		PlayerManager run = Crash ();
+		PlayerManager run = Crash (adFree: true);
 		Until (() => Active ("ReviveScreen"), 5);
 		run.coinCount = 12;
 		Do ("click PlayerLoseUIManager.ReviveAndPlayNo", "wait 1");

@@ -4,14 +4,10 @@ public class Scratch {
   [Fact] public void Explore(){
     var run = Game.Run(false);
     GameObject car = EngineHost.AllObjects ().First (x => x.name == "Jaguaar(Clone)" && x.transform.position.x < 0);
-    Game.Do("key LeftArrow");
-    for (int i=0;i<60 && !run.isDead;i++){ string log=Game.Do("wait 0.5"); o.WriteLine($"z={run.currentPlayer.transform.position} car={car.transform.position} dead={run.isDead} bike={run.isBikemode}");
-      foreach (var l in log.Split('\n')) if (l.Length>0 && !l.Contains("Bike Sound")) o.WriteLine("   " + l);}
-  }
-  [Fact] public void Explore2(){
-    Game.Install(); PlayerPrefs.SetInt("RemoveAds",1);
-    var run = Game.Crash();
-    for (int i=0;i<10;i++){ string log=Game.Do("wait 0.5"); o.WriteLine($"z={run.currentPlayer.transform.position} dead={run.isDead} rev={Game.Active("ReviveScreen")} lose={Game.Active("GameOverScreen")} nl={Game.Active("NewLifePopup")}");
+    Game.Do("key RightArrow");
+    Game.Until (() => run.currentPlayer.transform.position.z > 700);
+    Game.Do ("key LeftArrow", "wait 0.3", "key LeftArrow");
+    for (int i=0;i<60 && !run.isDead;i++){ string log=Game.Do("wait 0.5"); o.WriteLine($"z={run.currentPlayer.transform.position} car={car.transform.position} dead={run.isDead} bike={run.isBikemode} coins={run.coinCount}");
       foreach (var l in log.Split('\n')) if (l.Length>0 && !l.Contains("Bike Sound")) o.WriteLine("   " + l);}
   }
 }
