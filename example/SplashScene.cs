@@ -37,6 +37,7 @@ public static class SplashScene
 		GameObject loading = Obj ("LoadingScreen", canvas, false);
 		splash.loadingScreen = loading;
 		LoadMainMenu loader = loading.AddComponent<LoadMainMenu> ();
+		loading.AddComponent<Splashscreen> ();
 		loader.loadingBar = Obj<Slider> ("LoadingBar", loading.transform);
 		Label ("LoadingText", loading.transform, "LOADING...");
 		PlayerIntroVideoRandom player = Obj<PlayerIntroVideoRandom> ("IntroPlayer", loading.transform);

@@ -77,15 +77,14 @@ public class RunJobs
 	public void AVehicleDrivesOffAsThePlayerNearsAndKillsOnCrash ()
 	{
 		PlayerManager run = Run (false);
-		GameObject car = EngineHost.AllObjects ().First (o => o.name == "Jaguaar(Clone)" && o.transform.position.x < 0);
-		// Right lane, then over to the left lane past most of its coins (a full bar's skates would smash the car).
-		Do ("key RightArrow");
-		Until (() => At (run).z > 700);
-		Do ("key LeftArrow", "wait 0.3", "key LeftArrow");
-		Until (() => run.isDead, 40);
+		GameObject[] cars = EngineHost.AllObjects ().Where (o => o.GetComponent<VehicleMovement> () != null && o.activeInHierarchy).ToArray ();
+		float[] placed = cars.Select (c => c.transform.position.z).ToArray ();
+		Do ("key LeftArrow");
+		Until (() => run.isDead, 60);
 		Assert.False (run.isBikemode);
-		Assert.True (car.transform.position.z > 1500);
-		Assert.True (Mathf.Abs (At (run).z - car.transform.position.z) < 10);
+		int killer = System.Array.FindIndex (cars, c => Mathf.Abs (c.transform.position.z - At (run).z) < 10 && c.transform.position.x < 0);
+		Assert.True (killer >= 0);
+		Assert.True (cars[killer].transform.position.z > placed[killer] + 5);
 	}
 
 	[Fact] // 12

@@ -1,0 +1,162 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+using UnityEngine;
+using static Game;
+
+/// <summary>
+/// The rules, branches and error paths the jobs rest on.
+/// </summary>
+public class Rules
+{
+	[Fact]
+	public void RevivePriceRisesWithTheReviveCount ()
+	{
+		Crash (adFree: true);
+		Until (() => Active ("ReviveScreen"), 5);
+		Assert.Equal ("500", Shown ("ReviveCost"));
+		var prices = new Dictionary<int, int> { { 1, 500 }, { 2, 1000 }, { 3, 2000 }, { 4, 4000 }, { 0, 4000 } };
+		foreach (var price in prices)
+		{
+			PlayerControllerMove.Instance.reviveNPlayCount = price.Key;
+			Assert.Equal (price.Value, GameplayUIManager.Instance.CoinCost ());
+		}
+	}
+
+	[Theory]
+	[InlineData ("600", true, "100")]
+	[InlineData ("500", true, "0")]
+	[InlineData ("499", false, "499")]
+	public void PayingCoinsToReviveNeedsThePrice (string coins, bool revived, string left)
+	{
+		PlayerManager run = Crash (adFree: true);
+		Until (() => Active ("ReviveScreen"), 5);
+		Give ("Coins", coins);
+		Do ("click PlayerLoseUIManager.ReviveAndPlayYes", "wait 5");
+		Assert.Equal (left, Saved["Coins"]);
+		Assert.Equal (!revived, run.isDead);
+		Assert.Equal (!revived, Active ("LowCoinText"));
+		Assert.Equal (revived ? 1 : 0, PlayerPrefs.GetInt ("PlayerReviveCount"));
+		Assert.Equal (revived ? 2 : 1, PlayerControllerMove.Instance.reviveNPlayCount);
+	}
+
+	[Theory]
+	[InlineData ("10", "10")]     // a lower score keeps the saved best
+	[InlineData ("100000", "100000")]
+	public void GameOverSavesOnlyAHigherScore (string best, string expected)
+	{
+		PlayerManager run = Crash (adFree: true);
+		Until (() => Active ("ReviveScreen"), 5);
+		Give ("HighScore", best);
+		Do ("click PlayerLoseUIManager.ReviveAndPlayNo");
+		string score = ((int)System.Math.Ceiling (run.score)).ToString ();
+		Assert.Equal (best == "10" ? score : expected, Saved["HighScore"]);
+		Assert.Equal (best == "10" ? score : expected, Shown ("Best"));
+	}
+
+	[Fact]
+	public void InterstitialShowsOnceInThreeUnlessAlwaysOrAdFree ()
+	{
+		Menu ();
+		MM.AdManager ads = MM.AdManager.Instance;
+		var num = new List<int> ();
+		var shown = new List<bool> ();
+		System.Func<int> ready = () => new[] { ads.FacebookAd, ads.GoogleAd, ads.PokktAd, ads.ZaprAd }.Count (a => a.IsInterstitialReady);
+		for (int i = 0; i < 7; i++)
+		{
+			ads.LoadInterstitialAd ();
+			int before = ready ();
+			ads.ShowInterstitialAd (r => { }, i == 6);
+			num.Add (PlayerPrefs.GetInt ("num"));
+			shown.Add (ready () < before);
+			Do ("wait 0.1");
+		}
+		Assert.Equal (new[] { 2, 3, 0, 2, 3, 0, 0 }, num);
+		Assert.Equal (new[] { true, false, false, true, false, false, true }, shown);
+		bool? result = null;
+		PlayerPrefs.SetInt ("RemoveAds", 0);
+		ads.ShowInterstitialAd (r => result = r);
+		Assert.Equal (false, result);
+		Assert.Equal (0, PlayerPrefs.GetInt ("num"));
+	}
+
+	[Theory]
+	[InlineData (new double[] { 0 }, false)]
+	[InlineData (new double[] { 0, 0 }, false)]
+	[InlineData (new double[] { -1 }, true)]
+	[InlineData (new double[] { -1, 0 }, false)]
+	[InlineData (new double[] { -40 }, true)]   // another month
+	[InlineData (new double[] { -366 }, true)]  // another year
+	[InlineData (new double[] { -366, -40, -1 }, true)]
+	public void DailyBonusIsDueUnlessTakenToday (double[] claims, bool due)
+	{
+		Menu ();
+		Testing testing = EngineHost.AllObjects ().Select (o => o.GetComponent<Testing> ()).First (t => t != null);
+		foreach (double day in claims)
+		{
+			testing.addDays = day;
+			Do ("click Testing.OnClickAddDailyBonus");
+		}
+		Assert.Contains ("OnClickCheckDailyBonus " + due, Do ("click Testing.OnClickCheckDailyBonus"));
+		int days = ((IDictionary)MiniJSON.Json.Deserialize (PlayerPrefs.GetString ("MMDailyBonus"))).Values.Cast<IDictionary> ()
+			.SelectMany (m => m.Values.Cast<IList> ()).Sum (d => d.Count);
+		Assert.Equal (claims.Distinct ().Count (), days);
+	}
+
+	[Theory]
+	[InlineData (1, "500", "0", true, null)]
+	[InlineData (3, "1999", "0", false, "YOU DON'T HAVE ENOUGH \\n CAPS TO UNLOCK !!")]
+	[InlineData (4, "0", "5", true, null)]
+	[InlineData (9, "0", "29", false, "YOU DON'T HAVE ENOUGH \\n GEMS TO UNLOCK !!")]
+	[InlineData (13, "9999", "50", true, null)]
+	public void AchievementsCostCoinsOrGems (int button, string coins, string gems, bool unlocked, string message)
+	{
+		Menu ();
+		Give ("Coins", coins);
+		Give ("GemsCollected", gems);
+		Do ("click MainMenuUIManager.LeaderboardButtonClicked", "click LeaderBoardUIManager.UnlockAchievementBuy " + button);
+		IDictionary details = Singleton.Instance.playerDetailsDict;
+		Assert.Equal (message, Shown ("LowMessage"));
+		Assert.Equal (!unlocked, Active ("Mission" + button + "Unlock"));
+		Assert.Equal (unlocked ? "2" : "1", details["MultiplierValue"]);
+		Assert.Equal (unlocked ? "0" : button <= 3 ? coins : gems, button <= 3 ? details["Coins"] : details["GemsCollected"]);
+		Assert.Equal (button <= 3 ? "0" : coins, button <= 3 ? details["GemsCollected"] : details["Coins"]);
+		if (unlocked)
+			Assert.Equal (MiniJSON.Json.Serialize (details), PlayerPrefs.GetString ("PlayerGameDetails"));
+	}
+
+	[Theory]
+	[InlineData ("1", 10)]
+	[InlineData ("6", 20)]
+	[InlineData ("7", 0)]  // past the highest level
+	public void MagnetDurationByUpgradeLevel (string level, int seconds)
+	{
+		Menu ();
+		((IDictionary)Singleton.Instance.playerDetailsDict["Upgrades"])["Magnet"] = level;
+		Do ("click MainMenuUIManager.PlayButtonClicked");
+		Until (() => PlayerManager.Instance != null && PlayerManager.Instance.isPlaying);
+		Do ("key K", "wait 0.1");
+		Assert.Equal (seconds, Singleton.Instance.magnetDurationValue);
+	}
+
+	[Theory]
+	[InlineData (null, null, null, 5f)]
+	[InlineData ("true", "true", "true", 5f)]
+	[InlineData ("false", "true", "true", 2.5f)]
+	[InlineData ("false", "false", "true", 1.66f)]
+	[InlineData ("false", "false", "false", 1.25f)]
+	public void BikeBarIncrementFollowsTheLastRide (string init, string quit, string restart, float increment)
+	{
+		Menu ();
+		if (init != null)
+		{
+			PlayerPrefs.SetString ("BikeRideInit", init);
+			PlayerPrefs.SetString ("BikeRideQuit", quit);
+			PlayerPrefs.SetString ("BikeRideRestart", restart);
+		}
+		Do ("click MainMenuUIManager.PlayButtonClicked");
+		Until (() => PlayerManager.Instance != null);
+		Assert.Equal (increment, PlayerManager.Instance.bikeBarIncrementValue);
+	}
+}
