@@ -40,7 +40,7 @@ namespace Pokkt {
             if (!cached.Remove(screenName)) {
                 return;
             }
-            PokktCallbacks.Post(() => {
+            EngineHost.Post(() => {
                 if (rewarded && AdGratifiedEvent != null) {
                     AdGratifiedEvent(screenName);
                 }
@@ -48,29 +48,6 @@ namespace Pokkt {
                     AdClosedEvent(screenName);
                 }
             });
-        }
-    }
-
-    /// <summary>The plugin's reports arrive on the main thread a frame later.</summary>
-    internal class PokktCallbacks : MonoBehaviour {
-        static PokktCallbacks instance;
-        readonly List<Action> pending = new List<Action>();
-
-        internal static void Post(Action report) {
-            if (instance == null) {
-                GameObject go = new GameObject("PokktCallbacks");
-                DontDestroyOnLoad(go);
-                instance = go.AddComponent<PokktCallbacks>();
-            }
-            instance.pending.Add(report);
-        }
-
-        void Update() {
-            Action[] reports = pending.ToArray();
-            pending.Clear();
-            foreach (Action report in reports) {
-                report();
-            }
         }
     }
 }

@@ -30,30 +30,7 @@ namespace UnityEngine.Advertisements {
             ShowResult result = isInitialized ? ShowResult.Finished : ShowResult.Failed;
             if (options != null && options.resultCallback != null) {
                 Action<ShowResult> callback = options.resultCallback;
-                AdvertisementCallbacks.Post(() => callback(result));
-            }
-        }
-    }
-
-    /// <summary>The SDK's reports arrive on the main thread a frame later.</summary>
-    internal class AdvertisementCallbacks : MonoBehaviour {
-        static AdvertisementCallbacks instance;
-        readonly List<Action> pending = new List<Action>();
-
-        internal static void Post(Action report) {
-            if (instance == null) {
-                GameObject go = new GameObject("UnityAdsCallbacks");
-                DontDestroyOnLoad(go);
-                instance = go.AddComponent<AdvertisementCallbacks>();
-            }
-            instance.pending.Add(report);
-        }
-
-        void Update() {
-            Action[] reports = pending.ToArray();
-            pending.Clear();
-            foreach (Action report in reports) {
-                report();
+                EngineHost.Post(() => callback(result));
             }
         }
     }

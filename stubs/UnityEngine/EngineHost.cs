@@ -11,6 +11,7 @@ namespace UnityEngine
 		const float FrameSeconds = 1f / 30f;
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly List<KeyValuePair<string, AsyncOperation>> pendingLoads = new List<KeyValuePair<string, AsyncOperation>>();
+		static readonly List<Action> nextFrame = new List<Action>();
 		static double clock, realClock;
 		internal static int frameCount;
 
@@ -21,7 +22,7 @@ namespace UnityEngine
 			foreach (var go in new List<GameObject>(objects))
 				if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
 			objects.Clear(); colliders.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroys.Clear();
-			pendingLoads.Clear(); triggerQueue.Clear(); scenes.Clear(); Physics.ignored.Clear(); methodCache.Clear();
+			pendingLoads.Clear(); nextFrame.Clear(); triggerQueue.Clear(); scenes.Clear(); Physics.ignored.Clear(); methodCache.Clear();
 			loading = false; loadCreated = null;
 			clock = realClock = 0; frameCount = 0;
 			Time.time = Time.deltaTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = 0f;
@@ -83,6 +84,7 @@ namespace UnityEngine
 			Input.down = new HashSet<KeyCode>(Input.pressed);
 			Input.pressed.Clear();
 
+			foreach (var report in nextFrame.ToArray()) { nextFrame.Remove(report); report(); }
 			DispatchTriggers();
 			RunStarts();
 			foreach (var mb in ActiveScripts())
@@ -122,6 +124,9 @@ namespace UnityEngine
 				}
 			}
 		}
+
+		// For the SDK stand-ins: a report that arrives on the main thread at the start of the next frame.
+		internal static void Post(Action report) { nextFrame.Add(report); }
 
 		internal static void RequestLoad(string name, AsyncOperation op)
 		{

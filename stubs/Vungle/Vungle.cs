@@ -29,7 +29,7 @@ public class Vungle {
         if (!loaded.Remove(placementId)) {
             return;
         }
-        VungleCallbacks.Post(() => {
+        EngineHost.Post(() => {
             if (onAdFinishedEvent != null) {
                 onAdFinishedEvent(placementId, new AdFinishedEventArgs { IsCompletedView = true });
             }
@@ -37,25 +37,3 @@ public class Vungle {
     }
 }
 
-/// <summary>The plugin's reports arrive on the main thread a frame later.</summary>
-internal class VungleCallbacks : MonoBehaviour {
-    static VungleCallbacks instance;
-    readonly List<Action> pending = new List<Action>();
-
-    internal static void Post(Action report) {
-        if (instance == null) {
-            GameObject go = new GameObject("VungleCallbacks");
-            DontDestroyOnLoad(go);
-            instance = go.AddComponent<VungleCallbacks>();
-        }
-        instance.pending.Add(report);
-    }
-
-    void Update() {
-        Action[] reports = pending.ToArray();
-        pending.Clear();
-        foreach (Action report in reports) {
-            report();
-        }
-    }
-}
