@@ -13,7 +13,6 @@ namespace Facebook.Unity
 	{
 		string Error { get; }
 		bool Cancelled { get; }
-		string RawResult { get; }
 	}
 
 	public interface ILoginResult : IResult { }
@@ -24,7 +23,6 @@ namespace Facebook.Unity
 	{
 		public string Error { get { return null; } }
 		public bool Cancelled { get { return false; } }
-		public string RawResult { get; set; }
 	}
 
 	public static class FB
@@ -44,7 +42,7 @@ namespace Facebook.Unity
 		{
 			IsLoggedIn = true;
 			Debug.Log("Facebook: logged in");
-			if (callback != null) callback(new Result { RawResult = "{}" });
+			if (callback != null) callback(new Result());
 		}
 
 		public static void LogOut()
@@ -56,7 +54,7 @@ namespace Facebook.Unity
 		public static void ShareLink(Uri contentURL, string contentTitle = "", string contentDescription = "", Uri photoURL = null, FacebookDelegate<IShareResult> callback = null)
 		{
 			Debug.Log("Facebook: shared " + contentURL + " " + contentTitle);
-			if (callback != null) callback(new Result { RawResult = "{}" });
+			if (callback != null) callback(new Result());
 		}
 	}
 }

@@ -9,10 +9,8 @@ namespace GreedyGame.Runtime
 	public interface IAgentListener
 	{
 		void onAvailable();
-		void onUnavailable();
 		void onFound();
 		void onProgress(int progress);
-		void onError(string message);
 	}
 
 	public class GlobalConfig

@@ -1,22 +1,15 @@
 // Stand-in for the local-notification plug-in (LocalNotification): the device's notification
-// service. Scheduled reminders are kept by id (Scheduled) until cancelled; nothing is shown.
+// service. The ids of scheduled reminders are kept (Scheduled) until cancelled; nothing is shown.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 public static class LocalNotification
 {
-	public class Reminder
-	{
-		public int id;
-		public TimeSpan delay;
-		public string title, message;
-	}
+	static readonly HashSet<int> scheduled = new HashSet<int>();
 
-	static readonly Dictionary<int, Reminder> scheduled = new Dictionary<int, Reminder>();
-
-	/// <summary>The reminders now scheduled, by id (for the host).</summary>
-	public static IReadOnlyDictionary<int, Reminder> Scheduled { get { return scheduled; } }
+	/// <summary>The ids of the reminders now scheduled (for the host).</summary>
+	public static IReadOnlyCollection<int> Scheduled { get { return scheduled; } }
 
 	internal static void ResetStandIn() { scheduled.Clear(); }
 
@@ -24,7 +17,7 @@ public static class LocalNotification
 
 	public static int SendNotification(int id, TimeSpan delay, string title, string message, Color32 bgColor, bool sound, bool vibrate, bool lights, string bigIcon)
 	{
-		scheduled[id] = new Reminder { id = id, delay = delay, title = title, message = message };
+		scheduled.Add(id);
 		Debug.Log("LocalNotification: scheduled " + id + " in " + delay + ": " + title + " - " + message);
 		return id;
 	}

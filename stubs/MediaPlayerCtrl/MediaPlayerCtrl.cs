@@ -1,6 +1,6 @@
 // Stand-in for the video player plug-in (MediaPlayerCtrl): Load reports the first frame ready
 // on the next frame; Play plays a clip of clipLength seconds (default 3, unscaled time), then
-// calls OnEnd; Stop ends playback; SetVolume keeps the volume. Nothing is decoded or drawn.
+// calls OnEnd; Stop ends playback. Nothing is decoded, drawn or heard.
 using UnityEngine;
 
 public class MediaPlayerCtrl : MonoBehaviour
@@ -15,7 +15,7 @@ public class MediaPlayerCtrl : MonoBehaviour
 	public VideoFirstFrameReady OnVideoFirstFrameReady;
 
 	bool loading, playing;
-	float position, volume = 1f;
+	float position;
 
 	public void Load(string fileName)
 	{
@@ -34,10 +34,7 @@ public class MediaPlayerCtrl : MonoBehaviour
 		playing = false;
 	}
 
-	public void SetVolume(float value)
-	{
-		volume = value;
-	}
+	public void SetVolume(float value) { }
 
 	void Update()
 	{

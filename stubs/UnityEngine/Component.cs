@@ -4,7 +4,6 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		internal GameObject owner;
-		internal int order;
 
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }

@@ -67,8 +67,6 @@ namespace UnityEngine
 
 		public static void AddClipEvent(Animator a, string stateOrTrigger, float time, string method) { a.AddClipEvent(stateOrTrigger, time, method); }
 
-		public static void AddClipEvent(Animation a, string clip, float time, string method) { a.AddClipEvent(clip, time, method); }
-
 		// One frame: triggers from the last frame's moves, Start, Update, coroutines and Invoke, LateUpdate,
 		// the engine's own components, end-of-frame coroutines, then pending destroys and scene loads.
 		public static void Step()

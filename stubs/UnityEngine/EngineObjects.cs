@@ -17,14 +17,12 @@ namespace UnityEngine
 		static bool loading;
 		static int suspended;
 		static List<Component> loadCreated;
-		static int componentOrder;
 
 		internal static void Register(GameObject go) { objects.Add(go); }
 
 		internal static void AttachComponent(GameObject go, Component c)
 		{
 			c.owner = go;
-			c.order = componentOrder++;
 			go.components.Add(c);
 			if (c is Collider col) colliders.Add(col);
 			if (loading) loadCreated?.Add(c);
@@ -182,7 +180,7 @@ namespace UnityEngine
 
 		// Instantiate: copies the tree, its components' serialized fields (references into the copied tree
 		// point into the copy), then wakes the copy.
-		internal static Object Clone(Object original, bool placed, Vector3 position, Quaternion rotation)
+		internal static Object Clone(Object original)
 		{
 			var source = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<Object, Object>();
@@ -194,8 +192,8 @@ namespace UnityEngine
 				foreach (var pair in new List<KeyValuePair<Object, Object>>(map))
 					if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
 				copy.name = source.name + "(Clone)";
-				copy.transform.position = placed ? position : source.transform.position;
-				copy.transform.rotation = placed ? rotation : source.transform.rotation;
+				copy.transform.position = source.transform.position;
+				copy.transform.rotation = source.transform.rotation;
 			}
 			finally { suspended--; }
 			if (!loading)

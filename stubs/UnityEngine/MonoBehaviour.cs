@@ -17,7 +17,6 @@ namespace UnityEngine
 		}
 
 		public void StopCoroutine(string methodName) { EngineHost.StopCoroutines(this, c => c.methodName == methodName); }
-		public void StopCoroutine(IEnumerator routine) { EngineHost.StopCoroutines(this, c => c.routine == routine); }
 		public void StopCoroutine(Coroutine routine) { EngineHost.StopCoroutines(this, c => c == routine); }
 		public void StopAllCoroutines() { EngineHost.StopCoroutines(this, c => true); }
 

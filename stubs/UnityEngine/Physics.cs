@@ -48,7 +48,7 @@ namespace UnityEngine
 				// A ray that starts inside a box does not hit it.
 				if (miss || tMin < 0f || tMin > maxDistance || tMin >= best) continue;
 				best = tMin;
-				hitInfo = new RaycastHit { collider = c, distance = tMin, point = origin + dir * tMin };
+				hitInfo = new RaycastHit { collider = c };
 			}
 			return best != float.MaxValue;
 		}
@@ -92,8 +92,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public float distance { get; internal set; }
-		public Vector3 point { get; internal set; }
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 

@@ -16,8 +16,5 @@ namespace UnityEngine
 
 		// Minimum inclusive, maximum exclusive (as Unity's integer Range); min when max is not above it.
 		public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
-
-		// Both ends inclusive.
-		public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
 	}
 }

@@ -3,8 +3,5 @@ namespace UnityEngine
 {
 	public struct Vector2
 	{
-		public float x, y;
-
-		public Vector2(float x, float y) { this.x = x; this.y = y; }
 	}
 }

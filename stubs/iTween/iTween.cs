@@ -1,7 +1,7 @@
 // Stand-in for the iTween plug-in: tweens as components on the target, advanced in Update by
 // Time.deltaTime (or unscaled time with "ignoretimescale"). MoveTo, MoveBy, RotateBy (amounts in
 // full turns), ScaleBy, ValueTo (floats), LookUpdate, Stop and Hash, with "time" or "speed",
-// "delay", "looptype" none/pingPong, "islocal" (MoveTo), "easetype", "onupdate" and "oncomplete"
+// "delay", "looptype" none/pingPong, "easetype", "onupdate" and "oncomplete"
 // sent by name to the target. A tween identical to one still running on the same object is dropped.
 using System;
 using System.Collections;
@@ -112,13 +112,12 @@ public class iTween : MonoBehaviour
 	{
 		started = true;
 		Transform tr = transform;
-		bool local = args.Contains("islocal") && (bool)args["islocal"];
 		float distance;
 		switch (kind)
 		{
 			case Kind.MoveTo:
-				from = local ? tr.localPosition : tr.position;
-				to = args.Contains("position") ? (Vector3)args["position"] : Amount(from);
+				from = tr.position;
+				to = (Vector3)args["position"];
 				distance = (to - from).magnitude;
 				break;
 			case Kind.MoveBy:
@@ -185,8 +184,7 @@ public class iTween : MonoBehaviour
 		switch (kind)
 		{
 			case Kind.MoveTo:
-				Vector3 pos = from + (to - from) * p;
-				if (args.Contains("islocal") && (bool)args["islocal"]) tr.localPosition = pos; else tr.position = pos;
+				tr.position = from + (to - from) * p;
 				break;
 			case Kind.MoveBy: tr.Translate(to * step, Space.Self); break;
 			case Kind.RotateBy: tr.Rotate(to * step, Space.Self); break;
@@ -204,14 +202,8 @@ public class iTween : MonoBehaviour
 			case "easeInSine": return 1f - MathF.Cos(t * pi / 2f);
 			case "easeOutSine": return MathF.Sin(t * pi / 2f);
 			case "easeInOutSine": return -(MathF.Cos(pi * t) - 1f) / 2f;
-			case "easeInQuad": return t * t;
-			case "easeOutQuad": return 1f - (1f - t) * (1f - t);
-			case "easeInOutQuad": return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
 			case "easeInExpo": return t <= 0f ? 0f : MathF.Pow(2f, 10f * t - 10f);
 			case "easeOutExpo": return t >= 1f ? 1f : 1f - MathF.Pow(2f, -10f * t);
-			case "easeInOutExpo":
-				if (t <= 0f || t >= 1f) return t;
-				return t < 0.5f ? MathF.Pow(2f, 20f * t - 10f) / 2f : (2f - MathF.Pow(2f, -20f * t + 10f)) / 2f;
 			default: return t;
 		}
 	}

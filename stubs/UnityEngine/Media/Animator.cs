@@ -1,5 +1,5 @@
-// Part of the stand-in for the Unity engine: Animator keeps its parameters, the state played and
-// its speed; clip events given by the host fire by SendMessage.
+// Part of the stand-in for the Unity engine: Animator keeps its bools and its speed; clip events
+// given by the host for a trigger or state fire by SendMessage.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -10,13 +10,10 @@ namespace UnityEngine
 
 		[SerializeField] internal ClipEventTable clipEventTable = new ClipEventTable();
 		readonly ClipEvents clipEvents = new ClipEvents();
-		internal readonly HashSet<string> triggers = new HashSet<string>();
 		internal readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-		internal string state;
 
 		public void SetTrigger(string name)
 		{
-			triggers.Add(name);
 			clipEvents.Start(clipEventTable, name);
 		}
 
@@ -30,7 +27,6 @@ namespace UnityEngine
 
 		public void Play(string stateName)
 		{
-			state = stateName;
 			clipEvents.Start(clipEventTable, stateName);
 		}
 

@@ -10,7 +10,6 @@ namespace UnityEngine
 		public bool ignoreListenerVolume;
 		public bool ignoreListenerPause;
 		float m_Volume = 1f;
-		internal AudioClip lastOneShot;
 
 		public float volume
 		{
@@ -23,6 +22,6 @@ namespace UnityEngine
 		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
+		public void PlayOneShot(AudioClip clip) { }
 	}
 }

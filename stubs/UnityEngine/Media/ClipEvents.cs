@@ -1,5 +1,5 @@
 // Part of the stand-in for the Unity engine: the animation events of clips, as the host gives them
-// (EngineHost.AddClipEvent). Used by Animator and Animation: the table is shared by clones like a
+// (EngineHost.AddClipEvent). Used by Animator: the table is shared by clones like a
 // controller asset; each instance counts its own pending events in scaled time.
 using System.Collections.Generic;
 

@@ -1,19 +1,12 @@
-// Part of the stand-in for the Unity engine: a 2D texture keeps its size; there is no
-// screen to read, so its PNG encoding is empty.
+// Part of the stand-in for the Unity engine: a 2D texture; there is no screen to read, so its
+// PNG encoding is empty.
 namespace UnityEngine
 {
 	public enum TextureFormat { RGB24 }
 
 	public class Texture2D : Texture
 	{
-		public int width { get; private set; }
-		public int height { get; private set; }
-
-		public Texture2D(int width, int height, TextureFormat format, bool mipmap)
-		{
-			this.width = width;
-			this.height = height;
-		}
+		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { }
 
 		internal Texture2D() { }
 

@@ -1,5 +1,5 @@
-// Part of the stand-in for the Unity engine: UnityEngine.Events, an event that keeps its listeners.
-using System.Collections.Generic;
+// Part of the stand-in for the Unity engine: UnityEngine.Events; no click ever raises the event
+// (the host calls the handler itself).
 
 namespace UnityEngine.Events
 {
@@ -7,14 +7,6 @@ namespace UnityEngine.Events
 
 	public class UnityEvent
 	{
-		readonly List<UnityAction> listeners = new List<UnityAction>();
-
-		public void AddListener(UnityAction call) { listeners.Add(call); }
-
-		public void Invoke()
-		{
-			foreach (var call in listeners.ToArray())
-				call();
-		}
+		public void AddListener(UnityAction call) { }
 	}
 }
