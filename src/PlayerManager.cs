@@ -84,6 +84,8 @@ public class PlayerManager : MonoBehaviour
     {
         GameplayUIManager.Instance.playerSexSelection = playerNumber == 0 ? "Boy" : "Female";
         multiplier = int.Parse((string)Singleton.Instance.playerDetailsDict["MultiplierValue"]);
+        // Each gem saves Gems as the player's total (PlayerControllerMove.UpdateGemsInDict).
+        Gems = int.Parse((string)Singleton.Instance.playerDetailsDict["GemsCollected"]);
         if (Singleton.Instance.shouldRestoreGame)
         {
             // The checkpoint saved by SaveGameDetails.

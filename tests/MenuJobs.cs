@@ -112,8 +112,9 @@ public class MenuJobs
 	public void AnalyticsAndRemindersWhileAway ()
 	{
 		Menu ();
+		Assert.Contains ("TestTopic", Firebase.Messaging.FirebaseMessaging.Topics);
 		string away = Do ("background");
-		Assert.Contains ("Flurry event: Play {MaxGameSession=", away);
+		Assert.Contains ("Flurry event: Play {MaxGameSession=20 Seconds}", away);
 		Assert.Contains ("LocalNotification: scheduled 30 in 00:30:00", away);
 		Assert.Equal (3, LocalNotification.Scheduled.Count);
 		Do ("foreground");

@@ -138,6 +138,8 @@ public class Rules
 		Until (() => PlayerManager.Instance != null && PlayerManager.Instance.isPlaying);
 		Do ("key K", "wait 0.1");
 		Assert.Equal (seconds, Singleton.Instance.magnetDurationValue);
+		Do ("wait 4");  // the timer bar shows the part of that duration still left
+		Assert.Equal (System.Math.Max (0, 1 - 4.1f / seconds), GameplayUIManager.Instance.powerUpFillImage.fillAmount, 1);
 	}
 
 	[Theory]

@@ -48,6 +48,7 @@ public class RunJobs
 		Assert.Equal (35, run.coinCount);
 		Assert.Equal ("35", Shown ("Coins"));
 		Assert.Equal (run.after.ToString (), Shown ("Distance"));
+		Do ("key RightArrow");  // out of the obstacles' lane: the ride ends as the bar runs out
 		Until (() => !run.isBikemode);
 	}
 
@@ -64,13 +65,17 @@ public class RunJobs
 	}
 
 	[Fact] // 10
-	public void GemsArePickedUpAndSaved ()
+	public void GemsArePickedUpAndAddedToTheSavedOnes ()
 	{
-		PlayerManager run = Run (false);
+		Menu ();
+		Give ("TutorialStatus", "0");
+		Give ("GemsCollected", "10");
+		Do ("click MainMenuUIManager.PlayButtonClicked");
+		Until (() => PlayerManager.Instance != null && PlayerManager.Instance.isPlaying);
+		PlayerManager run = PlayerManager.Instance;
 		Do ("key RightArrow");
 		Until (() => At (run).z > 480);
-		Assert.Equal (3, run.Gems);
-		Assert.Equal ("3", Saved["GemsCollected"]);
+		Assert.Equal ("13", Saved["GemsCollected"]);
 	}
 
 	[Fact] // 11
@@ -104,12 +109,13 @@ public class RunJobs
 		PlayerManager run = Crash (adFree: true);
 		Until (() => Active ("ReviveScreen"), 5);
 		run.coinCount = 12;
+		Give ("Coins", "100");
 		Do ("click PlayerLoseUIManager.ReviveAndPlayNo", "wait 1");
 		int score = (int)System.Math.Ceiling (run.score);
 		Assert.True (score > 500);
 		Assert.Equal (score.ToString (), Saved["HighScore"]);
 		Assert.Equal (score.ToString (), Shown ("Best"));
-		Assert.Equal ("12", Saved["Coins"]);
+		Assert.Equal ("112", Saved["Coins"]);
 		Do ("click PlayerLoseUIManager.MainMenuScreen", "wait 3");
 		Assert.Equal ("MainMenu", Scene);
 	}
@@ -181,10 +187,11 @@ public class RunJobs
 	{
 		PlayerManager run = Run ();
 		Do ("wait 3");
+		Give ("Coins", "100");
 		Find ("ResultsScreen").SetActive (true);
 		Assert.Equal (run.coinCount.ToString (), Shown ("ResultCoins"));
 		Assert.Equal ("0%", Shown ("ResultAccuracy"));
-		Assert.Equal (run.coinCount.ToString (), Saved["Coins"]);
+		Assert.Equal ((100 + run.coinCount).ToString (), Saved["Coins"]);
 	}
 
 	[Fact] // 24
@@ -200,6 +207,7 @@ public class RunJobs
 		AudioSource music = SoundManeger.Instance.GetComponent<AudioSource> ();
 		Assert.Equal (0.25f, music.volume);
 		Assert.True (music.isPlaying);
+		Assert.Equal (0.5f, Find ("Boy").GetComponent<AudioSource> ().volume);
 		Assert.Same (Find ("Boy").GetComponent<PlayerSoundManager> (), SoundManeger.Instance.playerSoundManager);
 	}
 
