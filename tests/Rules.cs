@@ -161,4 +161,18 @@ public class Rules
 		Until (() => PlayerManager.Instance != null);
 		Assert.Equal (increment, PlayerManager.Instance.bikeBarIncrementValue);
 	}
+
+	[Fact]
+	public void APaidPurchaseAddsItsCoinsAndAPaidRemoveAdsIsRestored ()
+	{
+		Menu ();
+		OnePF.OpenIAB.SetPurchased ("com.lorrevio.munnamichael.coins");
+		OnePF.OpenIAB.SetPurchased ("com.lorrevio.munnamichael.removeads");
+		Do ("click MainMenuUIManager.StoreButtonClicked", "wait 0.5", "click OpenIABTest.PurchaseConsum com.lorrevio.munnamichael.coins", "wait 0.2");
+		Assert.Equal ("AWESOME! PURCHASE SUCCESSFUL!", Shown ("StoreMessage"));
+		Assert.Equal ("5000", Saved["Coins"]);
+		Assert.Equal ("5000", Shown ("StoreCoins"));
+		Do ("wait 3", "click OpenIABTest.OnRestoreButtonClicked", "wait 0.2");
+		Assert.Equal (1, PlayerPrefs.GetInt ("RemoveAds"));
+	}
 }
