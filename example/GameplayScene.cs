@@ -104,7 +104,7 @@ public static class GameplayScene
 		PlayerControllerMove player = go.AddComponent<PlayerControllerMove> ();
 		player.characterController = mover;
 		player.animator = go.AddComponent<Animator> ();
-		Scenes.Set (player, "playerAudioSource", audio);
+		Set (player, "playerAudioSource", audio);
 		player.footStepSound = new[] { new AudioClip { name = "FootStep" } };
 		player.PlayerMesh = Obj<Renderer> ("Mesh", t);
 		player.layerMask = 1 << ObstacleLayer;
@@ -129,7 +129,7 @@ public static class GameplayScene
 		GameObject moveCar = Obj ("MoveCar", t);
 		moveCar.layer = MoveCarLayer;
 		Box (moveCar, new Vector3 (0, 1, 0), new Vector3 (1, 2, 1), true);
-		Scenes.Set (go.AddComponent<PlayerSoundManager> (), "audioSource", audio);
+		Set (go.AddComponent<PlayerSoundManager> (), "audioSource", audio);
 		BikeWheelMovement skates = go.AddComponent<BikeWheelMovement> ();
 		skates.layerMask = 1 << ObstacleLayer;
 		skates.playerRayPoint = player.animalRayPoint;
@@ -266,42 +266,12 @@ public static class GameplayScene
 		win.homeButtonAnimate = Obj<Animator> ("HomeButton", win.transform).gameObject;
 		win.buttons = new[] { win.retryButtonAnimate, win.nextButtonAnimate, win.homeButtonAnimate };
 
-		ui.storeScreen = lose.storeScreen = BuildStore (canvas, lose.gameObject);
+		ui.storeScreen = lose.storeScreen = Store (canvas, lose.gameObject, MainMenuUIManager.Instance).gameObject;
 
 		// The loading screens: home (main menu) and restart.
 		ui.mainmenuLoad = Loading ("MainMenuLoading", canvas);
 		ui.gameplayLoad = Loading ("GameplayLoading", canvas);
 		return ui;
-	}
-
-	static GameObject BuildStore (Transform canvas, GameObject back)
-	{
-		StoreUIManager store = Obj<StoreUIManager> ("Store", canvas, false);
-		Transform t = store.transform;
-		store.mainMenu = back;
-		store.coinsText = Label ("StoreCoins", t);
-		Transform tabs = Obj ("Tabs", t).transform;
-		Image coinsTab = Tab ("CoinsTab", tabs), upgradesTab = Tab ("UpgradesTab", tabs);
-		BtnBGToggler toggler = coinsTab.transform.parent.gameObject.AddComponent<BtnBGToggler> ();
-		toggler.thisBtnImage = coinsTab;
-		toggler.otherBtnImage = upgradesTab;
-		store.buttonToggler = toggler.gameObject;
-		store.coinsContent = Obj ("CoinsContent", t);
-		store.upgradeContent = Obj ("UpgradeContent", t, false);
-		OpenIABTest iab = store.gameObject.AddComponent<OpenIABTest> ();
-		// The menu's manager is kept across scenes; a blank one here would take its place.
-		iab.checknet = MainMenuUIManager.Instance;
-		iab.waiting_BG = Obj ("Waiting", t, false);
-		iab.popUp = Obj ("PopUp", t, false);
-		iab.errorText = Label ("StoreMessage", iab.popUp.transform);
-		return store.gameObject;
-	}
-
-	static Image Tab (string name, Transform parent)
-	{
-		Button button = Obj<Button> (name, parent);
-		button.gameObject.AddComponent<Image> ();
-		return Obj<Image> (name + "Image", button.transform);
 	}
 
 	static GameObject Loading (string name, Transform canvas)
@@ -408,15 +378,15 @@ public static class GameplayScene
 
 		AuditoriumHandler auditorium = Obj<AuditoriumHandler> ("Auditorium");
 		auditorium.PlayerCamera = camera;
-		Scenes.Set (auditorium, "auditorium", Obj ("AuditoriumMesh", auditorium.transform).transform);
+		Set (auditorium, "auditorium", Obj ("AuditoriumMesh", auditorium.transform).transform);
 
 		// Navajudin by the roadside, facing the oncoming player; he watches the character chosen in the menu.
 		NavajudinAnimationHandler navajudin = Obj<NavajudinAnimationHandler> ("Navajudin");
 		navajudin.transform.position = new Vector3 (7, 0, 900);
 		navajudin.transform.rotation = Quaternion.Euler (0, 180, 0);
-		Scenes.Set (navajudin, "animatior", Obj<Animator> ("NavajudinModel", navajudin.transform));
-		Scenes.Set (navajudin, "player", (Singleton.GetInstance ().characterSelected == "Boy" ? boy : lady).transform);
-		Scenes.Set (navajudin, "rotationSpeed", 0.5f);
+		Set (navajudin, "animatior", Obj<Animator> ("NavajudinModel", navajudin.transform));
+		Set (navajudin, "player", (Singleton.GetInstance ().characterSelected == "Boy" ? boy : lady).transform);
+		Set (navajudin, "rotationSpeed", 0.5f);
 	}
 
 	static GameObject PowerUp (string name, Transform parent)

@@ -61,13 +61,14 @@ public static class MainMenuScene
 			levels.levelList.Add (Point ("Level" + i, levels.transform, i == 1 ? 0 : 10).gameObject);
 
 		MM.GreedyFloatUnitLoader floatAd = Obj<MM.GreedyFloatUnitLoader> ("GreedyFloatUnit", menu.transform);
-		Scenes.Set (floatAd, "floatUnit", "float-1");
-		Scenes.Set (floatAd, "floatImage", floatAd.gameObject.AddComponent<Image> ());
-		Scenes.Set (floatAd, "floatButton", Obj<Button> ("FloatAdButton", floatAd.transform, false));
+		Set (floatAd, "floatUnit", "float-1");
+		Set (floatAd, "floatImage", floatAd.gameObject.AddComponent<Image> ());
+		Set (floatAd, "floatButton", Obj<Button> ("FloatAdButton", floatAd.transform, false));
 
 		BuildSettings (ui, canvas, menu, title, sound, music);
 		BuildLeaderboard (ui, canvas, menu, title);
-		BuildStore (ui, canvas, menu, title);
+		ui.store = Store (canvas, menu, ui).gameObject;
+		Title (ui.store, canvas, title, "STORE");
 
 		ui.loadingScreen = Obj ("LoadingScreen", canvas, false);
 		LoadMainMenu loader = ui.loadingScreen.AddComponent<LoadMainMenu> ();
@@ -141,33 +142,6 @@ public static class MainMenuScene
 		}
 	}
 
-	static void BuildStore (MainMenuUIManager ui, Transform canvas, GameObject menu, GameObject title)
-	{
-		StoreUIManager store = Obj<StoreUIManager> ("Store", canvas, false);
-		ui.store = store.gameObject;
-		Transform t = store.transform;
-		store.mainMenu = menu;
-		store.coinsText = Label ("StoreCoins", t);
-		Title (store.gameObject, canvas, title, "STORE");
-
-		// The two tabs: each button carries an Image and has its tab image as a child.
-		Transform tabs = Obj ("Tabs", t).transform;
-		Image coinsTab = Tab ("CoinsTab", tabs), upgradesTab = Tab ("UpgradesTab", tabs);
-		Toggler (coinsTab, upgradesTab);
-		Toggler (upgradesTab, coinsTab);
-		store.buttonToggler = coinsTab.transform.parent.gameObject;
-		store.coinsContent = Obj ("CoinsContent", t);
-		store.upgradeContent = Obj ("UpgradeContent", t, false);
-
-		OpenIABTest iab = store.gameObject.AddComponent<OpenIABTest> ();
-		iab.checknet = ui;
-		iab.waiting_BG = Obj ("Waiting", t, false);
-		iab.popUp = Obj ("PopUp", t, false);
-		iab.errorText = Label ("StoreMessage", iab.popUp.transform);
-		iab.restoreButton = Label ("RestoreButton", t, "RESTORE").gameObject;
-		iab.removeAdButton = Label ("RemoveAdsButton", t, "REMOVE ADS").gameObject;
-	}
-
 	/// <summary>
 	/// While a screen shows, its own title replaces the menu's.
 	/// </summary>
@@ -177,20 +151,6 @@ public static class MainMenuScene
 		toggler.ActivateObjects = new List<GameObject> { Label (screen.name + "Title", canvas, text).gameObject };
 		toggler.ActivateObjects[0].SetActive (false);
 		toggler.DeactivateObjects = new List<GameObject> { menuTitle };
-	}
-
-	static Image Tab (string name, Transform parent)
-	{
-		Button button = Obj<Button> (name, parent);
-		button.gameObject.AddComponent<Image> ();
-		return Obj<Image> (name + "Image", button.transform);
-	}
-
-	static void Toggler (Image mine, Image other)
-	{
-		BtnBGToggler toggler = mine.transform.parent.gameObject.AddComponent<BtnBGToggler> ();
-		toggler.thisBtnImage = mine;
-		toggler.otherBtnImage = other;
 	}
 
 	static Transform Point (string name, Transform parent, float x)

@@ -1,8 +1,10 @@
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Helpers the scene builders share: create an object under a parent, with components.
+/// Helpers the scene builders share: create an object under a parent, with components, and set a
+/// serialized field by name.
 /// </summary>
 public static class SceneKit
 {
@@ -26,5 +28,67 @@ public static class SceneKit
 		Text label = Obj<Text> (name, parent);
 		label.text = text;
 		return label;
+	}
+
+	/// <summary>
+	/// Sets a serialized field by name, private ones included, as the editor's inspector does.
+	/// </summary>
+	public static void Set (object target, string field, object value)
+	{
+		for (System.Type t = target.GetType (); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField (field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+			if (f != null)
+			{
+				f.SetValue (target, value);
+				return;
+			}
+		}
+		throw new System.MissingFieldException (target.GetType ().Name, field);
+	}
+
+	/// <summary>
+	/// The store screen both scenes hold: the coins and upgrades tabs, billing through OpenIABTest
+	/// (its messages in StoreMessage), Back showing `back` again.
+	/// </summary>
+	public static StoreUIManager Store (Transform canvas, GameObject back, MainMenuUIManager menu)
+	{
+		StoreUIManager store = Obj<StoreUIManager> ("Store", canvas, false);
+		Transform t = store.transform;
+		store.mainMenu = back;
+		store.coinsText = Label ("StoreCoins", t);
+
+		// The two tabs: each button carries an Image and has its tab image as a child.
+		Transform tabs = Obj ("Tabs", t).transform;
+		Image coinsTab = Tab ("CoinsTab", tabs), upgradesTab = Tab ("UpgradesTab", tabs);
+		Toggler (coinsTab, upgradesTab);
+		Toggler (upgradesTab, coinsTab);
+		store.buttonToggler = coinsTab.transform.parent.gameObject;
+		store.coinsContent = Obj ("CoinsContent", t);
+		store.upgradeContent = Obj ("UpgradeContent", t, false);
+
+		OpenIABTest iab = store.gameObject.AddComponent<OpenIABTest> ();
+		// The menu's manager is kept across scenes; a blank one in the gameplay store would take its place.
+		iab.checknet = menu;
+		iab.waiting_BG = Obj ("Waiting", t, false);
+		iab.popUp = Obj ("PopUp", t, false);
+		iab.errorText = Label ("StoreMessage", iab.popUp.transform);
+		iab.restoreButton = Label ("RestoreButton", t, "RESTORE").gameObject;
+		iab.removeAdButton = Label ("RemoveAdsButton", t, "REMOVE ADS").gameObject;
+		return store;
+	}
+
+	static Image Tab (string name, Transform parent)
+	{
+		Button button = Obj<Button> (name, parent);
+		button.gameObject.AddComponent<Image> ();
+		return Obj<Image> (name + "Image", button.transform);
+	}
+
+	static void Toggler (Image mine, Image other)
+	{
+		BtnBGToggler toggler = mine.transform.parent.gameObject.AddComponent<BtnBGToggler> ();
+		toggler.thisBtnImage = mine;
+		toggler.otherBtnImage = other;
 	}
 }

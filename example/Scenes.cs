@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -11,22 +10,5 @@ public static class Scenes
 		EngineHost.RegisterScene (MMConstants.Scene.SplashScreen, SplashScene.Build);
 		EngineHost.RegisterScene (MMConstants.Scene.MainMenu, MainMenuScene.Build);
 		EngineHost.RegisterScene (MMConstants.Scene.GameplayScene, GameplayScene.Build);
-	}
-
-	/// <summary>
-	/// Sets a serialized field by name, private ones included, as the editor's inspector does.
-	/// </summary>
-	public static void Set (object target, string field, object value)
-	{
-		for (System.Type t = target.GetType (); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField (field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-			if (f != null)
-			{
-				f.SetValue (target, value);
-				return;
-			}
-		}
-		throw new System.MissingFieldException (target.GetType ().Name, field);
 	}
 }

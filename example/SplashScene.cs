@@ -27,11 +27,11 @@ public static class SplashScene
 		Label ("Splash2Text", splash2.transform, "SPLASH");
 		MediaPlayerCtrl video = Obj<MediaPlayerCtrl> ("VideoPlayer", canvas);
 		video.m_strFileName = "Intro.mp4";
-		Scenes.Set (splash, "logo", logo);
-		Scenes.Set (splash, "splash2Image", splash2);
-		Scenes.Set (splash, "blackBackground", Obj<Image> ("BlackBackground", canvas));
-		Scenes.Set (splash, "easyMediaPlayer", video);
-		Scenes.Set (splash, "displayMedia", Obj<RawImage> ("DisplayMedia", canvas, false));
+		Set (splash, "logo", logo);
+		Set (splash, "splash2Image", splash2);
+		Set (splash, "blackBackground", Obj<Image> ("BlackBackground", canvas));
+		Set (splash, "easyMediaPlayer", video);
+		Set (splash, "displayMedia", Obj<RawImage> ("DisplayMedia", canvas, false));
 
 		// The loading screen: the player dances while the main menu loads.
 		GameObject loading = Obj ("LoadingScreen", canvas, false);

@@ -114,7 +114,7 @@ namespace UnityEngine
 		internal virtual void GetBox(out Vector3 center, out Vector3 half)
 		{
 			center = transform.position;
-			half = WorldHalf(transform, Vector3.Scale(transform.lossyScale, Vector3.one) * 0.5f);
+			half = WorldHalf(transform, transform.lossyScale * 0.5f);
 		}
 
 		internal static Vector3 WorldHalf(Transform t, Vector3 half)
