@@ -46,6 +46,12 @@ public static class GameplayScene
 		sideView.AddComponent<BlurEffect> ().enabled = false;
 		sideView.AddComponent<MotionBlur> ().enabled = false;
 		sideView.AddComponent<CamController> ().sideViewAnim = sideViewAnim;
+		// A slow sway, and a tilt on a side jump (the lane keys A and D), a dip and a lift on S and W.
+		CameraWobble wobble = sideView.AddComponent<CameraWobble> ();
+		wobble.shakeAmount = 0.005f;
+		wobble.speed = 1;
+		wobble._shakeAmount = 0.02f;
+		wobble._speed = 60;
 		SideViewEvents (sideViewAnim);
 		CameraController cameraController = Obj<CameraController> ("CameraController");
 		cameraController.CameraObject = cameraObject;
@@ -115,8 +121,8 @@ public static class GameplayScene
 		player.magentCollecter = Obj ("MagnetCollector", t, false);
 		player.magnetParticleEffectMale = Obj ("MagnetEffectMale", t, false);
 		player.magnetParticleEffectFemale = Obj ("MagnetEffectFemale", t, false);
-		player.shieldParticleEffectMale = Obj ("ShieldEffectMale", t, false);
-		player.shieldParticleEffectFemale = Obj ("ShieldEffectFemale", t, false);
+		player.shieldParticleEffectMale = Obj<ShieldParticleEffectRotate> ("ShieldEffectMale", t, false).gameObject;
+		player.shieldParticleEffectFemale = Obj<ShieldParticleEffectRotate> ("ShieldEffectFemale", t, false).gameObject;
 		player.capsDoublerParticleEffectMale = Obj ("CapsDoublerEffectMale", t, false);
 		player.capsDoublerParticleEffectFemale = Obj ("CapsDoublerEffectFemale", t, false);
 		player.bonusScoParticleEffectMale = Obj ("BonusScoreEffectMale", t, false);
@@ -134,6 +140,7 @@ public static class GameplayScene
 		skates.layerMask = 1 << ObstacleLayer;
 		skates.playerRayPoint = player.animalRayPoint;
 		skates.wheelRotationSpeed = 90;
+		skates.bikeTyres = new[] { Obj ("FrontTyre", player.isBike.transform).transform, Obj ("BackTyre", player.isBike.transform).transform };
 		return go;
 	}
 
@@ -154,12 +161,14 @@ public static class GameplayScene
 		ui.powerBar.maxValue = 100;
 		ui.powerBarImage = ui.powerBar.gameObject;
 		ui.powerFill = Obj<Image> ("PowerFill", ui.powerBar.transform);
+		ui.powerFill.fillAmount = 0;
 		ui.powerUPBar = Obj ("PowerUpBar", hud, false);
 		ui.powerUpFillImage = Obj<Image> ("PowerUpFill", ui.powerUPBar.transform);
 		ui.powerUpIcon = Obj<Image> ("PowerUpIcon", ui.powerUPBar.transform);
 		ui.powerUpPercentText = Obj<Text> ("PowerUpPercent", ui.powerUPBar.transform, false);
 		ui.powerUpIcons = new[] { Art<Sprite> ("MagnetIcon"), Art<Sprite> ("ShieldIcon"), Art<Sprite> ("CapsDoublerIcon"), Art<Sprite> ("BonusScoreIcon") };
-		ui.greedyFloatAd = Obj ("GreedyFloatAd", hud);
+		ui.greedyFloatAd = FloatAd ("GreedyFloatAd", hud);
+		Obj<HUDFPS> ("FPS", hud).easyText = Obj<GUIText> ("FPSText", hud);
 		Button pause = Obj<Button> ("PauseButton", hud);
 		pause.gameObject.AddComponent<Image> ();
 		ui.pauseBtn = pause.gameObject;
@@ -177,7 +186,8 @@ public static class GameplayScene
 		}
 		ui.popUp = Obj ("NoInternetPopUp", hud, false);
 		ui.errorText = Label ("NoInternetText", ui.popUp.transform);
-		ui.tutorialImage = Obj ("Tutorial", hud, false);
+		// The tutorial lies over the track: swipes pass through it.
+		ui.tutorialImage = Obj<GraphicIgnoreRaycast> ("Tutorial", hud, false).gameObject;
 		ui.tutorialText = Label ("TutorialText", ui.tutorialImage.transform);
 		ui.tutorialLeftImage = Obj ("TutorialLeft", ui.tutorialImage.transform, false);
 		ui.tutorialRightImage = Obj ("TutorialRight", ui.tutorialImage.transform, false);
@@ -226,6 +236,7 @@ public static class GameplayScene
 		lose.saveCheckpointPopUpBg = Obj<Animator> ("SaveCheckpointPopUp", l, false).gameObject;
 		lose.saveCheckpointPopUpContent = Obj<Animator> ("Contents", lose.saveCheckpointPopUpBg.transform).gameObject;
 		lose.saveCheckPointCoinsText = Label ("SaveCheckpointCoins", lose.saveCheckpointPopUpContent.transform);
+		Obj<Button> ("SaveCheckpointButton", l).onClick.AddListener (() => { lose.SaveCheckpointButtonClicked (); lose.saveCheckpointPopUpBg.SetActive (true); });
 		lose.lowCoinPopUp = Obj ("LowCoinPopUp", canvas, false);
 		Label ("LowCoinText", lose.lowCoinPopUp.transform, "Not enough coins");
 		RandomGameOverTitles titles = lose.gameObject.AddComponent<RandomGameOverTitles> ();
@@ -233,12 +244,24 @@ public static class GameplayScene
 		lose.gameOverTitle = Obj ("GameOverTitle", l);
 		titles.gameOverText = lose.gameOverTitle.AddComponent<Text> ();
 
-		// The pause panel, with its settings and the save-checkpoint popup.
+		// The pause panel, with the save-checkpoint popup; its Settings button swaps it for the
+		// settings panel, whose Back swaps them again.
 		GameObject pausePanel = Obj ("PausePanel", canvas, false);
 		ui.pauseUI = pausePanel;
 		lose.obj = pausePanel.AddComponent<MM.UI.PauseUIManager> ();
-		SettingsUIControllerGamePlay settings = pausePanel.AddComponent<SettingsUIControllerGamePlay> ();
-		settings.musicSelectionPopUp = Obj ("MusicSelection", pausePanel.transform, false);
+		SettingsUIControllerGamePlay settings = Obj<SettingsUIControllerGamePlay> ("PauseSettings", canvas, false);
+		Obj<Button> ("SettingsButton", pausePanel.transform).onClick.AddListener (() => { ui.SettingsButtonClicked (); settings.gameObject.SetActive (true); });
+		Button back = Obj<Button> ("BackButton", settings.transform);
+		back.onClick.AddListener (() => { settings.BackButtonClicked (); settings.gameObject.SetActive (false); });
+		settings.backButton = back.gameObject;
+		settings.title = Label ("PauseSettingsTitle", settings.transform, "SETTINGS").gameObject;
+		settings.musicOnImage = Label ("PauseMusicOn", settings.transform, "MUSIC ON").gameObject;
+		settings.musicOffImage = Label ("PauseMusicOff", settings.transform, "MUSIC OFF").gameObject;
+		settings.musicOffImage.SetActive (false);
+		settings.sfxOnImage = Label ("PauseSoundOn", settings.transform, "SOUND ON").gameObject;
+		settings.sfxOffImage = Label ("PauseSoundOff", settings.transform, "SOUND OFF").gameObject;
+		settings.sfxOffImage.SetActive (false);
+		settings.musicSelectionPopUp = Obj ("MusicSelection", settings.transform, false);
 		Transform music = settings.musicSelectionPopUp.transform;
 		settings.musicOneText = Label ("Music1", music, "Track 1");
 		settings.musicTwoText = Label ("Music2", music, "Track 2");
@@ -250,6 +273,9 @@ public static class GameplayScene
 		savePoint.saveCheckpointsCoinsText = Label ("SaveCheckpointText", savePoint.transform, "Save checkpoint?");
 		savePoint.background = Obj<Animator> ("Background", savePoint.transform).gameObject;
 		savePoint.popUpContents = Obj<Animator> ("Contents", savePoint.transform).gameObject;
+
+		// The quit popup: its handlers (save checkpoint, yes, close) only log.
+		Obj<QuitUIManager> ("QuitPopUp", canvas, false);
 
 		ui.rateUsPopUp = Obj<RateUsController> ("RateUsPopUp", canvas, false).gameObject;
 		Label ("RateUsText", ui.rateUsPopUp.transform, "Rate us?");
@@ -265,6 +291,19 @@ public static class GameplayScene
 		win.nextButtonAnimate = Obj<Animator> ("NextButton", win.transform).gameObject;
 		win.homeButtonAnimate = Obj<Animator> ("HomeButton", win.transform).gameObject;
 		win.buttons = new[] { win.retryButtonAnimate, win.nextButtonAnimate, win.homeButtonAnimate };
+		// Three stars show one after another, and a shine cycles over them.
+		ShiningEffect shine = Obj<ShiningEffect> ("Shine", win.transform);
+		shine.changingArea = shine.gameObject.AddComponent<Image> ();
+		shine.chaningSprites = new List<Sprite> { Art<Sprite> ("Shine1"), Art<Sprite> ("Shine2"), Art<Sprite> ("Shine3") };
+		shine.timeDuration = 3;
+		shine.shiningStars = new List<GameObject> ();
+		for (int i = 1; i <= 3; i++)
+		{
+			GameObject star = Obj<Image> ("Star" + i, win.transform).gameObject;
+			star.AddComponent<Animator> ();
+			star.AddComponent<StarsControll> ().delayTime = 0.5f * i;
+			shine.shiningStars.Add (star);
+		}
 
 		ui.storeScreen = lose.storeScreen = Store (canvas, lose.gameObject, MainMenuUIManager.Instance).gameObject;
 
@@ -387,12 +426,16 @@ public static class GameplayScene
 		Set (navajudin, "animatior", Obj<Animator> ("NavajudinModel", navajudin.transform));
 		Set (navajudin, "player", (Singleton.GetInstance ().characterSelected == "Boy" ? boy : lady).transform);
 		Set (navajudin, "rotationSpeed", 0.5f);
+		Set (navajudin, "distance", 40f);
 	}
 
 	static GameObject PowerUp (string name, Transform parent)
 	{
 		GameObject go = Obj (name, parent);
-		go.AddComponent<PowerUpMainClass> ();
+		// A pick-up looks ahead along its lane: once the player is past it, it switches off.
+		PowerUpMainClass powerUp = go.AddComponent<PowerUpMainClass> ();
+		powerUp.rayPoint = Obj ("RayPoint", go.transform).transform;
+		powerUp.layerMask = 1 << MoveCarLayer;
 		go.AddComponent<PowerUpRotate> ();
 		Box (go, Vector3.zero, new Vector3 (2, 2, 2), true);
 		return go;
@@ -405,6 +448,8 @@ public static class GameplayScene
 		PowerUpGemsMainClass gem = go.AddComponent<PowerUpGemsMainClass> ();
 		gem.gemsParent = Obj ("GemMesh", go.transform);
 		gem.gemsParticleEffect = Obj ("GemSparkle", go.transform, false);
+		gem.rayPoint = Obj ("RayPoint", go.transform).transform;
+		gem.layerMask = 1 << MoveCarLayer;
 		return go;
 	}
 
@@ -456,12 +501,5 @@ public static class GameplayScene
 		box.size = size;
 		box.isTrigger = trigger;
 		return box;
-	}
-
-	static T Art<T> (string name) where T : Object, new()
-	{
-		T art = new T ();
-		art.name = name;
-		return art;
 	}
 }

@@ -26,7 +26,9 @@ public static class MainMenuScene
 		Obj<Testing> ("Testing");
 
 		Transform canvas = Obj<Canvas> ("MenuCanvas").transform;
+		canvas.gameObject.AddComponent<GraphicRaycaster> ();
 		MainMenuUIManager ui = canvas.gameObject.AddComponent<MainMenuUIManager> ();
+		canvas.gameObject.AddComponent<Resolution> ().iPad = Obj ("iPadLayout", canvas, false);
 		GameObject title = Label ("Title", canvas, "MAIN MENU").gameObject;
 		GameObject menu = ui.mainMenu = Obj ("MainMenu", canvas);
 
@@ -60,10 +62,10 @@ public static class MainMenuScene
 		for (int i = 1; i <= 4; i++)
 			levels.levelList.Add (Point ("Level" + i, levels.transform, i == 1 ? 0 : 10).gameObject);
 
-		MM.GreedyFloatUnitLoader floatAd = Obj<MM.GreedyFloatUnitLoader> ("GreedyFloatUnit", menu.transform);
-		Set (floatAd, "floatUnit", "float-1");
-		Set (floatAd, "floatImage", floatAd.gameObject.AddComponent<Image> ());
-		Set (floatAd, "floatButton", Obj<Button> ("FloatAdButton", floatAd.transform, false));
+		// The level popup (continue from the checkpoint, restart, close); nothing in the code opens it.
+		Obj<LevelPopUpUIManager> ("LevelPopUp", levels.transform, false);
+
+		FloatAd ("GreedyFloatUnit", menu.transform);
 
 		BuildSettings (ui, canvas, menu, title, sound, music);
 		BuildLeaderboard (ui, canvas, menu, title);
@@ -72,6 +74,8 @@ public static class MainMenuScene
 
 		ui.loadingScreen = Obj ("LoadingScreen", canvas, false);
 		LoadMainMenu loader = ui.loadingScreen.AddComponent<LoadMainMenu> ();
+		// While loading, the menu takes no clicks.
+		ui.loadingScreen.AddComponent<UIRayCastBlocker> ().blockCanvases = new List<Canvas> { canvas.GetComponent<Canvas> () };
 		loader.loadingBar = Obj<Slider> ("LoadingBar", ui.loadingScreen.transform);
 		Label ("LoadingText", ui.loadingScreen.transform, "LOADING...");
 	}
@@ -82,6 +86,13 @@ public static class MainMenuScene
 		ui.settings = settings.gameObject;
 		Transform t = settings.transform;
 		settings.mainMenu = menu;
+		// Behind the settings, the background canvas: its image fits the screen's height.
+		BackgroundChangeImage background = Obj<BackgroundChangeImage> ("BGCanvas", null, false);
+		background.gameObject.AddComponent<Canvas> ();
+		background.backgroundImage = Obj<Image> ("Background", background.transform).gameObject;
+		background.ipadBackgroundImage = Art<Sprite> ("iPadBackground");
+		background.iphoneBackgroundImage = Art<Sprite> ("iPhoneBackground");
+		settings.gameObject.AddComponent<BGEnableDisabler> ().BGCanvas = background.gameObject;
 		settings.bgMusic = music;
 		settings.buttonTap = sound.buttonTapAudio;
 		Title (settings.gameObject, canvas, title, "SETTINGS");
@@ -97,8 +108,13 @@ public static class MainMenuScene
 		settings.tutorialOffImage = Label ("TutorialOff", panel, "TUTORIAL OFF").gameObject;
 		settings.loginBtn = Label ("LoginButton", panel, "FACEBOOK LOGIN").gameObject;
 		settings.logoutBtn = Label ("LogoutButton", panel, "FACEBOOK LOGOUT").gameObject;
+		// The volume sliders start full; moving one runs its handler.
 		settings.musicVolume = Obj<Slider> ("MusicVolume", panel);
+		settings.musicVolume.value = 1;
+		settings.musicVolume.onValueChanged.AddListener (value => settings.OnMusicVolumeChanged ());
 		settings.soundVolume = Obj<Slider> ("SoundVolume", panel);
+		settings.soundVolume.value = 1;
+		settings.soundVolume.onValueChanged.AddListener (value => settings.OnSoundVolumeChanged ());
 		settings.backButton = Obj ("BackButton", t);
 		settings.TNCPanel = Label ("TNCPanel", t, "TERMS & CONDITIONS").gameObject;
 		settings.TNCPanel.SetActive (false);
@@ -114,6 +130,8 @@ public static class MainMenuScene
 		settings.musicFiveText = Label ("Music5", musics, "MUSIC 5");
 		settings.waiting_BG = Obj ("Waiting", t, false);
 		settings.popUp = Obj ("PopUp", t, false);
+		settings.popUp.AddComponent<TweenScale> ();
+		settings.popUp.AddComponent<ResetTween> ();
 		settings.errorText = Label ("Message", settings.popUp.transform);
 	}
 

@@ -33,6 +33,11 @@ public static class Commands
 {
 	static readonly Assembly game = typeof (MMConstants).Assembly;
 
+	/// <summary>What only the billing SDK calls, never a button: `click` refuses them.</summary>
+	static readonly string[] billingCallbacks = { "OpenIABTest.RemoveAdSuccessCallback", "OpenIABTest.InPurchaseDone",
+		"OpenIABTest.ConsumeSuccessCallback", "OpenIABTest.RestoreDone", "OpenIABTest.WynkAfterRestore",
+		"OpenIABTest.InAppProductReceiveiOS", "StoreUIManager.AfterPurchaseSuccessed" };
+
 	public static bool Execute (string line)
 	{
 		int hash = line.IndexOf ('#');
@@ -68,6 +73,21 @@ public static class Commands
 			case "click":
 				Click (words.Length > 1 ? words[1] : "", words.Length > 2 ? string.Join (" ", words.Skip (2)) : null);
 				break;
+			case "press":
+				Button button = Active<Button> (arg);
+				if (button == null || !button.interactable)
+					Console.WriteLine ("no active button: " + arg);
+				else
+					button.onClick.Invoke ();
+				break;
+			case "slide":
+				Slider slider = words.Length == 3 ? Active<Slider> (words[1]) : null;
+				float value;
+				if (slider == null || !float.TryParse (words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+					Console.WriteLine ("usage: slide NAME VALUE (an active slider)");
+				else
+					slider.value = value;
+				break;
 			case "background":
 				EngineHost.SetPaused (true);
 				break;
@@ -90,8 +110,15 @@ public static class Commands
 		return true;
 	}
 
+	/// <summary>The component on the active object of that name, if any.</summary>
+	static T Active<T> (string name) where T : Component
+	{
+		return EngineHost.AllObjects ().Where (go => go.name == name && go.activeInHierarchy).Select (go => go.GetComponent<T> ()).FirstOrDefault (c => c != null);
+	}
+
 	/// <summary>
-	/// What a button wired to Type.Method does: calls it on the active, enabled instance of that script.
+	/// What a button wired to Type.Method does: calls that public method of the game's script on its
+	/// active, enabled instance. The billing SDK's callbacks are refused.
 	/// </summary>
 	static void Click (string target, string arg)
 	{
@@ -111,12 +138,17 @@ public static class Commands
 		}
 		int count = arg == null ? 0 : 1;
 		MethodInfo method = null;
-		for (Type t = type; t != null && method == null; t = t.BaseType)
-			method = t.GetMethods (BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly)
+		for (Type t = type; t != null && t.Assembly == game && method == null; t = t.BaseType)
+			method = t.GetMethods (BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly)
 				.FirstOrDefault (m => m.Name == methodName && m.GetParameters ().Length == count);
 		if (method == null)
 		{
 			Console.WriteLine ("unknown method: " + typeName + "." + methodName + (count == 0 ? "()" : "(arg)"));
+			return;
+		}
+		if (billingCallbacks.Contains (method.DeclaringType.Name + "." + method.Name))
+		{
+			Console.WriteLine ("refused: " + method.DeclaringType.Name + "." + method.Name + " is the billing SDK's callback, no button's");
 			return;
 		}
 		object[] args = new object[count];

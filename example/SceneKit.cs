@@ -47,6 +47,27 @@ public static class SceneKit
 		throw new System.MissingFieldException (target.GetType ().Name, field);
 	}
 
+	/// <summary>Missing art (a sprite, clip, texture): a blank one with its name.</summary>
+	public static T Art<T> (string name) where T : Object, new()
+	{
+		T art = new T ();
+		art.name = name;
+		return art;
+	}
+
+	/// <summary>
+	/// A GreedyGame float unit, as both scenes hold one: its image on the object, its button (shown
+	/// when the unit's art arrives) a child.
+	/// </summary>
+	public static GameObject FloatAd (string name, Transform parent)
+	{
+		MM.GreedyFloatUnitLoader floatAd = Obj<MM.GreedyFloatUnitLoader> (name, parent);
+		Set (floatAd, "floatUnit", "float-1");
+		Set (floatAd, "floatImage", floatAd.gameObject.AddComponent<Image> ());
+		Set (floatAd, "floatButton", Obj<Button> ("FloatAdButton", floatAd.transform, false));
+		return floatAd.gameObject;
+	}
+
 	/// <summary>
 	/// The store screen both scenes hold: the coins and upgrades tabs, billing through OpenIABTest
 	/// (its messages in StoreMessage), Back showing `back` again.

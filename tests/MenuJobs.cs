@@ -70,6 +70,7 @@ public class MenuJobs
 		Menu ();
 		Do ("click MainMenuUIManager.StoreButtonClicked", "wait 0.5", "click OpenIABTest.PurchaseConsum com.lorrevio.munnamichael.coins", "wait 0.2");
 		Assert.Equal ("OOPS! PURCHASE UNSUCCESSFUL!", Shown ("StoreMessage"));
+		Assert.Contains ("refused", Do ("click OpenIABTest.InPurchaseDone 5000"));
 		Assert.Equal ("0", Saved["Coins"]);
 		Do ("wait 3", "click OpenIABTest.OnRestoreButtonClicked", "wait 0.2");
 		Assert.Equal ("YOU HAVE N'T PURCHASED \\n REMOVE ADS!!", Shown ("StoreMessage"));

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Linq;
 using Xunit;
 using UnityEngine;
-using UnityEngine.UI;
 using static Game;
 
 /// <summary>
@@ -43,7 +42,9 @@ public class RunJobs
 	public void CoinsOnTheHudFillTheBarForSuperSkates ()
 	{
 		PlayerManager run = Run ();
+		Assert.Equal (0f, GameplayUIManager.Instance.powerFill.fillAmount);
 		Until (() => run.isBikemode);
+		Assert.Equal ("(Super Shoes active)\\nEnjoy an awesome experience!", Shown ("TutorialText"));
 		Until (() => At (run).z > 420);
 		Assert.Equal (35, run.coinCount);
 		Assert.Equal ("35", Shown ("Coins"));
@@ -116,6 +117,8 @@ public class RunJobs
 		Assert.Equal (score.ToString (), Saved["HighScore"]);
 		Assert.Equal (score.ToString (), Shown ("Best"));
 		Assert.Equal ("112", Saved["Coins"]);
+		Do ("press SaveCheckpointButton");
+		Assert.True (Active ("SaveCheckpointPopUp"));
 		Do ("click PlayerLoseUIManager.MainMenuScreen", "wait 3");
 		Assert.Equal ("MainMenu", Scene);
 	}
@@ -124,7 +127,10 @@ public class RunJobs
 	public void PauseStopsTheRunAndResumeCountsDown ()
 	{
 		PlayerManager run = Run (false);
-		Do ("key Escape", "wait 0.1");
+		Do ("key Escape", "wait 0.1", "press SettingsButton");
+		Assert.Equal ("SETTINGS", Shown ("PauseSettingsTitle"));
+		Assert.Null (Shown ("PauseTitle"));
+		Do ("press BackButton");
 		Assert.Equal ("PAUSED", Shown ("PauseTitle"));
 		float z = At (run).z;
 		Do ("wait 2");
@@ -199,9 +205,7 @@ public class RunJobs
 	{
 		Menu ();
 		Do ("click MainMenuUIManager.SettingsButtonClicked");
-		Find ("MusicVolume").GetComponent<Slider> ().value = 0.25f;
-		Find ("SoundVolume").GetComponent<Slider> ().value = 0.5f;
-		Do ("click SettingsUIManager.OnMusicVolumeChanged", "click SettingsUIManager.OnSoundVolumeChanged", "click SettingsUIManager.BackButtonClicked");
+		Do ("slide MusicVolume 0.25", "slide SoundVolume 0.5", "click SettingsUIManager.BackButtonClicked");
 		Do ("click MainMenuUIManager.PlayButtonClicked");
 		Until (() => PlayerManager.Instance != null && PlayerManager.Instance.isPlaying);
 		AudioSource music = SoundManeger.Instance.GetComponent<AudioSource> ();

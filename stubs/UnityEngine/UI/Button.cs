@@ -1,5 +1,5 @@
-// Part of the stand-in for the Unity engine: a UI button; onClick takes listeners (the host calls
-// handlers itself), image is the Image on the same object, as a button made in the editor has.
+// Part of the stand-in for the Unity engine: a UI button; onClick keeps its listeners (the start's
+// `press` raises it), image is the Image on the same object, as a button made in the editor has.
 using UnityEngine.Events;
 
 namespace UnityEngine.UI

@@ -1,12 +1,33 @@
-// Part of the stand-in for the Unity engine: UnityEngine.Events; no click ever raises the event
-// (the host calls the handler itself).
+// Part of the stand-in for the Unity engine: UnityEngine.Events; an event keeps the listeners
+// added to it and Invoke calls them in order (the start's `press` and a slider's change raise it).
+using System.Collections.Generic;
 
 namespace UnityEngine.Events
 {
 	public delegate void UnityAction();
+	public delegate void UnityAction<T0>(T0 arg0);
 
 	public class UnityEvent
 	{
-		public void AddListener(UnityAction call) { }
+		readonly List<UnityAction> calls = new List<UnityAction>();
+
+		public void AddListener(UnityAction call) { calls.Add(call); }
+
+		public void Invoke()
+		{
+			foreach (UnityAction call in calls.ToArray()) call();
+		}
+	}
+
+	public class UnityEvent<T0>
+	{
+		readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
+
+		public void AddListener(UnityAction<T0> call) { calls.Add(call); }
+
+		public void Invoke(T0 arg0)
+		{
+			foreach (UnityAction<T0> call in calls.ToArray()) call(arg0);
+		}
 	}
 }
