@@ -74,10 +74,12 @@ public static class Game
 		Do ("wait 20");
 	}
 
-	/// <summary>From the menu, Play (the tutorial on or, as after a first game, off): runs until the intro hands over.</summary>
-	public static PlayerManager Run (bool tutorial = true)
+	/// <summary>From the menu (ad-free: remove-ads bought first in the store), Play (the tutorial on or, as after a first game, off): runs until the intro hands over.</summary>
+	public static PlayerManager Run (bool tutorial = true, bool adFree = false)
 	{
 		Menu ();
+		if (adFree)
+			BuyRemoveAds ();
 		if (!tutorial)
 			Give ("TutorialStatus", "0");
 		Do ("click MainMenuUIManager.PlayButtonClicked");
@@ -93,12 +95,17 @@ public static class Game
 		Xunit.Assert.True (done (), "waited " + seconds + " s");
 	}
 
-	/// <summary>A run without the tutorial (ad-free: as after buying remove-ads): keeps out of the coins in the left lane, then steps back in front of the first obstacle.</summary>
+	/// <summary>The user has paid for remove-ads (the billing stand-in's only way to a purchase) and buys it in the menu's store.</summary>
+	public static void BuyRemoveAds ()
+	{
+		OnePF.OpenIAB.SetPurchased ("com.lorrevio.munnamichael.removeads");
+		Do ("click MainMenuUIManager.StoreButtonClicked", "wait 0.5", "click OpenIABTest.PurchaseConsum com.lorrevio.munnamichael.removeads", "wait 0.2", "click StoreUIManager.BackButtonClicked");
+	}
+
+	/// <summary>A run without the tutorial: keeps out of the coins in the left lane, then steps back in front of the first obstacle.</summary>
 	public static PlayerManager Crash (bool adFree = false)
 	{
-		PlayerManager run = Run (false);
-		if (adFree)
-			PlayerPrefs.SetInt ("RemoveAds", 1);
+		PlayerManager run = Run (false, adFree);
 		Do ("key LeftArrow");
 		Until (() => run.currentPlayer.transform.position.z > 520);
 		Do ("key RightArrow");

@@ -53,15 +53,15 @@ public class MenuJobs
 	public void LeaderboardUnlocksAnAchievementForCoins ()
 	{
 		Menu ();
-		Give ("Coins", "600");
+		Give ("Coins", "500");  // the price
 		Do ("click MainMenuUIManager.LeaderboardButtonClicked");
 		Assert.Equal ("UNLOCK", Shown ("Mission1Unlock"));
 		Do ("click LeaderBoardUIManager.UnlockAchievementBuy 1");
-		Assert.Equal ("100", Shown ("Coins"));
+		Assert.Equal ("0", Shown ("Coins"));
 		Assert.Equal ("2X", Shown ("Multiplier"));
 		Assert.Null (Shown ("Mission1Unlock"));
 		Assert.Equal ("1", ((System.Collections.IDictionary)Saved["Achievements"])["Runner"]);
-		Assert.Equal ("100", Saved["Coins"]);
+		Assert.Equal ("0", Saved["Coins"]);
 	}
 
 	[Fact] // 5
@@ -134,22 +134,30 @@ public class MenuJobs
 	}
 
 	[Fact] // 26
-	public void StoreTitleAndTabsToggle ()
+	public void ScreenTitlesTabsAndTheAchievementsSubMenuToggle ()
 	{
 		Menu ();
-		Do ("click MainMenuUIManager.StoreButtonClicked");
+		Do ("click AchivementSubMenuSelecter.OnAchieveBtnClick");
+		Assert.True (Active ("AchieveSubMenu") && Active ("FullMask"));
+		Do ("click AchivementSubMenuSelecter.OtherButtonClick");
+		Assert.False (Active ("AchieveSubMenu") || Active ("FullMask"));
+		Do ("click MainMenuUIManager.StoreButtonClicked", "click BtnBGToggler.OnClickOnthis");
 		Assert.Equal ("STORE", Shown ("StoreTitle"));
 		Assert.Null (Shown ("Title"));
+		BtnBGToggler tab = Object ("CoinsTab").GetComponent<BtnBGToggler> ();
+		Assert.Same (tab.thisBtnPressedImg, tab.thisBtnImage.sprite);
+		Assert.Same (tab.otherBtnActiveImg, tab.otherBtnImage.sprite);
 		Do ("click StoreUIManager.BackButtonClicked");
 		Assert.Equal ("MAIN MENU", Shown ("Title"));
 		Assert.Null (Shown ("StoreTitle"));
 	}
 
 	[Fact] // 27
-	public void GreedyFloatAdShowsItsButton ()
+	public void GreedyFloatUnitShowsItsButtonAndTheAgentStaysForTheMenu ()
 	{
 		Menu ();
-		Assert.True (Active ("FloatAdButton"));
+		Assert.True (Active ("GreedyGameAd"));  // started at the splash, kept across scenes
+		Assert.True (Active ("FloatAdButton"));  // shown once the unit's texture came
 	}
 
 	[Fact] // 28

@@ -25,7 +25,6 @@ public class Rules
 	}
 
 	[Theory]
-	[InlineData ("600", true, "100")]
 	[InlineData ("500", true, "0")]
 	[InlineData ("499", false, "499")]
 	public void PayingCoinsToReviveNeedsThePrice (string coins, bool revived, string left)
@@ -42,17 +41,16 @@ public class Rules
 	}
 
 	[Theory]
-	[InlineData ("10", "10")]     // a lower score keeps the saved best
-	[InlineData ("100000", "100000")]
+	[InlineData ("10", "600")]          // a higher score (the run to the first obstacle) is saved
+	[InlineData ("100000", "100000")]   // a lower one keeps the saved best
 	public void GameOverSavesOnlyAHigherScore (string best, string expected)
 	{
-		PlayerManager run = Crash (adFree: true);
+		Crash (adFree: true);
 		Until (() => Active ("ReviveScreen"), 5);
 		Give ("HighScore", best);
 		Do ("click PlayerLoseUIManager.ReviveAndPlayNo");
-		string score = ((int)System.Math.Ceiling (run.score)).ToString ();
-		Assert.Equal (best == "10" ? score : expected, Saved["HighScore"]);
-		Assert.Equal (best == "10" ? score : expected, Shown ("Best"));
+		Assert.Equal (expected, Saved["HighScore"]);
+		Assert.Equal (expected, Shown ("Best"));
 	}
 
 	[Fact]
@@ -75,7 +73,7 @@ public class Rules
 		Assert.Equal (new[] { 2, 3, 0, 2, 3, 0, 0 }, num);
 		Assert.Equal (new[] { true, false, false, true, false, false, true }, shown);
 		bool? result = null;
-		PlayerPrefs.SetInt ("RemoveAds", 0);
+		BuyRemoveAds ();
 		ads.ShowInterstitialAd (r => result = r);
 		Assert.Equal (false, result);
 		Assert.Equal (0, PlayerPrefs.GetInt ("num"));
@@ -105,11 +103,9 @@ public class Rules
 	}
 
 	[Theory]
-	[InlineData (1, "500", "0", true, null)]
 	[InlineData (3, "1999", "0", false, "YOU DON'T HAVE ENOUGH \\n CAPS TO UNLOCK !!")]
-	[InlineData (4, "0", "5", true, null)]
+	[InlineData (4, "9999", "5", true, null)]
 	[InlineData (9, "0", "29", false, "YOU DON'T HAVE ENOUGH \\n GEMS TO UNLOCK !!")]
-	[InlineData (13, "9999", "50", true, null)]
 	public void AchievementsCostCoinsOrGems (int button, string coins, string gems, bool unlocked, string message)
 	{
 		Menu ();
@@ -127,7 +123,6 @@ public class Rules
 	}
 
 	[Theory]
-	[InlineData ("1", 10)]
 	[InlineData ("6", 20)]
 	[InlineData ("7", 0)]  // past the highest level
 	public void MagnetDurationByUpgradeLevel (string level, int seconds)

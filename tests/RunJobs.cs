@@ -53,15 +53,18 @@ public class RunJobs
 	}
 
 	[Fact] // 9
-	public void MagnetPullsCoinsFromTheNextLaneForItsTime ()
+	public void APowerUpPlacedOnTheTrackIsPickedUp ()
 	{
 		PlayerManager run = Run (false);
-		Do ("key LeftArrow", "key K", "wait 0.1");
-		Assert.True (Active ("MagnetCollector"));
-		Until (() => At (run).z > 420);
-		Assert.True (run.coinCount >= 30);
-		Assert.True (Active ("MagnetCollector"));
-		Until (() => !Active ("MagnetCollector"), 10);
+		GameObject power = PowerUpManager.Instance.powerUpHolder.Cast<Transform> ().Select (t => t.gameObject)
+			.Where (o => o.activeSelf).OrderBy (o => o.transform.position.z).First ();
+		Assert.Equal ("Shield(Clone)", power.name);
+		Assert.Equal (4.13f, power.transform.position.x, 2);  // moved onto a lane
+		Do ("key RightArrow");
+		Until (() => At (run).z > power.transform.position.z);
+		Assert.False (power.activeSelf);
+		Assert.True (Active ("ShieldEffectMale") && Active ("PowerUpBar"));
+		Assert.False (Active ("GreedyFloatAd"));  // the timer bar takes its place
 	}
 
 	[Fact] // 10
@@ -212,10 +215,17 @@ public class RunJobs
 	}
 
 	[Fact] // 25
-	public void CameraFollowsThePlayer ()
+	public void CameraTakesASideViewOnASprintAndStandsBackOnTheSkates ()
 	{
-		PlayerManager run = Run ();
-		Do ("wait 1");
+		PlayerManager run = Run (false);
+		Animator side = CamController.Instance.sideViewAnim;
+		Behaviour blur = Find ("SideViewCamera").GetComponent<BlurEffect> ();
+		Do ("key LeftArrow", "key H", "wait 0.5");  // the sprint, out of the coins that would end it with the skates
+		Assert.True (side.enabled && blur.enabled);
+		Until (() => !side.enabled, 7);
+		Assert.False (blur.enabled || run.isSprites);
 		Assert.Equal (At (run).z - 12, Find ("MainCamera").transform.position.z, 1);
+		Do ("key F", "wait 0.1");  // the skates
+		Assert.Equal (At (run).z - 16, Find ("MainCamera").transform.position.z, 1);
 	}
 }
