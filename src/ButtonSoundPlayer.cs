@@ -15,7 +15,7 @@ public class ButtonSoundPlayer : MonoBehaviour
 
 	public void PlaySound()
 	{
-        if (PlayerPrefs.GetString("IsSoundEnabled").Equals("true"))
+        if (PlayerPrefs.GetString("IsSoundEnabled", "true").Equals("true"))
         {
             mainMenuAudioSource.Play();
         }

@@ -129,6 +129,7 @@ public class CameraController : MonoBehaviour {
     {
         yield return new WaitForSeconds(3f);
         PlayerManager.Instance.playerControllerObjRef.DisableInvisibleModeForWheeling();
+        changeCameraAngleForBikeSwipeDisable();
     }
 
 

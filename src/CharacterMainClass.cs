@@ -4,7 +4,8 @@ using System.Collections;
 /// <summary>
 /// Base of the player character. Gestures only set currentState; every frame this moves the
 /// character through characterController: forward at PlayerManager.speedMove while playing, one
-/// lane left or right, a jump under gravity, a short slide, then running again.
+/// lane left or right, a jump under gravity (a wheelie on the skates), a short slide, then
+/// running again.
 /// </summary>
 public class CharacterMainClass : MonoBehaviour
 {
@@ -85,7 +86,15 @@ public class CharacterMainClass : MonoBehaviour
                     currentState = slideTimer > 0 ? CharacterState.Sliding : (isInAir ? CharacterState.Jumping : CharacterState.Running);
                     break;
                 case CharacterState.Jumping:
-                    if (!isInAir)
+                    if (PlayerManager.Instance.isBikemode)
+                    {
+                        // On the skates a swipe up is the wheelie: a side view in slow motion.
+                        PlayerManager.Instance.isBikeWheeling = true;
+                        CamController.Instance.SlowMotionBikeWheeli();
+                        CameraController.Instance.changeCameraAngleForBikeSwipe();
+                        currentState = CharacterState.BikeRide;
+                    }
+                    else if (!isInAir)
                     {
                         isInAir = true;
                         verticalSpeed = jumpSpeed;

@@ -144,14 +144,15 @@ public class GameplayUIManager : MonoBehaviour
                         this.fiveDays = 1;
                         dictionary2["FiveDays"] =
                             this.fiveDays.ToString();
-                        // The multiplier shown is the stored MultiplierValue plus one. The
-                        // incremented number is only displayed here and is not written back into
-                        // MultiplierValue.
+                        // The stored MultiplierValue rises by one; it is shown and saved, and
+                        // PlayerManager scores the run with it.
                         int num3 =
                             int.Parse(
                                 (string) this.gameManager.playerDetailsDict[
                                     "MultiplierValue"]);
                         num3++;
+                        this.gameManager.playerDetailsDict["MultiplierValue"] =
+                            num3.ToString();
                         GameplayUIManager.Instance.MultiplierText.text =
                             num3.ToString() + "X";
                         string jsondata3 =
@@ -178,6 +179,8 @@ public class GameplayUIManager : MonoBehaviour
                                 (string) this.gameManager.playerDetailsDict[
                                     "MultiplierValue"]);
                         num4++;
+                        this.gameManager.playerDetailsDict["MultiplierValue"] =
+                            num4.ToString();
                         GameplayUIManager.Instance.MultiplierText.text =
                             num4.ToString() + "X";
                         string jsondata4 =
@@ -205,6 +208,8 @@ public class GameplayUIManager : MonoBehaviour
                                 (string) this.gameManager.playerDetailsDict[
                                     "MultiplierValue"]);
                         num5++;
+                        this.gameManager.playerDetailsDict["MultiplierValue"] =
+                            num5.ToString();
                         GameplayUIManager.Instance.MultiplierText.text =
                             num5.ToString() + "X";
                         string jsondata5 =
@@ -975,7 +980,8 @@ public class GameplayUIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The bike prompt appears only after the coin-bar step has been shown, and only once.
+    /// The bike prompt appears only after the coin-bar step has been shown, and only once; the
+    /// wheelie prompt follows it.
     /// </summary>
     public void BikeRideCall()
     {
@@ -987,6 +993,7 @@ public class GameplayUIManager : MonoBehaviour
             this.tutorialText.text =
                 "(Super Shoes active)\nEnjoy an awesome experience!";
             Singleton.Instance.isTutorialBike = false;
+            base.StartCoroutine("BikeWheeliCall");
         }
     }
 
@@ -1046,14 +1053,19 @@ public class GameplayUIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The store opens only when online. In every case the popup closes and the game moves into the
-    /// pause menu; timeScale stays 0 from the prompt, so the pause check there finds nothing to do.
+    /// The store opens only when online; offline the no-internet message shows. In every case the
+    /// popup closes and the game moves into the pause menu; timeScale stays 0 from the prompt, so
+    /// the pause check there finds nothing to do.
     /// </summary>
     public void RateUsClicked()
     {
         if (InternetConnection.Check)
         {
             this.OnClickRateUsClicked();
+        }
+        else
+        {
+            this.NoInternetConnection();
         }
 
         this.rateUsPopUp.SetActive(false);

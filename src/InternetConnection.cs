@@ -9,17 +9,14 @@ public class InternetConnection : MonoBehaviour
     private static InternetConnection instance;
 
     /// <summary>
-    /// The result of the last check. Read before any check it starts one, and answers false until
-    /// that check is done (the next frame).
+    /// The result of the last finished check. Each read starts a fresh one (done the next frame);
+    /// before the first is done it answers false.
     /// </summary>
     public static bool Check
     {
         get
         {
-            if (instance == null)
-            {
-                Init();
-            }
+            Init();
             return Singleton<BZSingletonClass>.Instance.internetConnection;
         }
     }

@@ -278,6 +278,10 @@ public class OpenIABTest : MonoBehaviour
             OnRestoreProduct();
 
         }
+        else
+        {
+            NoInternetConnection();
+        }
         waiting_BG.SetActive(true);
     }
     
@@ -295,6 +299,10 @@ public class OpenIABTest : MonoBehaviour
        if(InternetConnection.Check)
        {
            OnInAppPurchase();
+       }
+       else
+       {
+           NoInternetConnection();
        }
    }
 

@@ -173,14 +173,15 @@ public class PlayerLoseUIManager : MonoBehaviour
             Singleton.Instance.gameplayScreenToLoseScreen = false;
             playerCurrentCoinCount = int.Parse((string)Singleton.Instance.playerDetailsDict["Coins"]);
             // This total is only for display. It adds GameplayUIManager's counter, while the saved
-            // total below adds PlayerManager.coinCount, so the two can differ.
+            // total below adds the run's coins not banked yet (PlayerManager.BankCoins), so the
+            // two can differ.
             int totalCapText = playerCurrentCoinCount + GameplayUIManager.Instance.coins;
             playerTotalCapsCollectedText.text = totalCapText.ToString();
 
             playerCurrentGemsCount = int.Parse((string)gameManager.playerDetailsDict["GemsCollected"]);
             int totalGemsText = playerCurrentGemsCount + 0;
             playerTotalGemsCollectedText.text = totalGemsText.ToString();
-            playerCurrentCoinCount += PlayerManager.Instance.coinCount;
+            playerCurrentCoinCount += PlayerManager.Instance.BankCoins();
             // Coins are kept in the dictionary as strings. Every reader int.Parses them, so
             // storing anything other than a decimal integer makes those reads throw.
             gameManager.playerDetailsDict["Coins"] = playerCurrentCoinCount.ToString();

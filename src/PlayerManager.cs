@@ -53,6 +53,11 @@ public class PlayerManager : MonoBehaviour
     public bool isPowerUpEnable;
 
     public int coinCount;
+    /// <summary>
+    /// Coins of coinCount already banked (a checkpoint's, after a game over); a game over banks
+    /// the rest.
+    /// </summary>
+    public int bankedCoins;
     public int Gems;
     public int multiplier = 1;
     public int totalPowerupCollected;
@@ -94,12 +99,19 @@ public class PlayerManager : MonoBehaviour
             distance = after = int.Parse((string)saved["Distance"]);
             seconds = int.Parse((string)saved["Time"]);
             coinCount = int.Parse((string)saved["Coins"]);
+            bankedCoins = int.Parse((string)saved["BankedCoins"]);
             Gems = int.Parse((string)saved["Gems"]);
             multiplier = int.Parse((string)saved["Multiplier"]);
             currentPlayer.transform.position = new Vector3(float.Parse((string)saved["PositionX"]), float.Parse((string)saved["PositionY"]), float.Parse((string)saved["PositionZ"]));
             playerControllerObjRef.playerMoveCount = int.Parse((string)saved["Lane"]);
             Singleton.Instance.shouldRestoreGame = false;
         }
+        else
+        {
+            // A new run holds no checkpoint until it saves one.
+            Singleton.Instance.savedGameDetail = null;
+        }
+        GameplayUIManager.Instance.MultiplierText.text = multiplier.ToString() + "X";
     }
 
     void Update()
@@ -158,6 +170,7 @@ public class PlayerManager : MonoBehaviour
         saved["Distance"] = after.ToString();
         saved["Time"] = ((int)seconds).ToString();
         saved["Coins"] = coinCount.ToString();
+        saved["BankedCoins"] = bankedCoins.ToString();
         saved["Gems"] = Gems.ToString();
         saved["Multiplier"] = multiplier.ToString();
         saved["PositionX"] = position.x.ToString();
@@ -166,5 +179,22 @@ public class PlayerManager : MonoBehaviour
         saved["Lane"] = playerControllerObjRef.playerMoveCount.ToString();
         Singleton.Instance.savedGameDetail = saved;
         PlayerPrefs.SetString(MMConstants.PlayerPrefsConstants.SavedGameDetails, MiniJSON.Json.Serialize(saved));
+    }
+
+    /// <summary>
+    /// Game over: the coins to bank, those not banked yet. This run's checkpoint then holds banked
+    /// coins only, so a run loaded from it does not bank them again.
+    /// </summary>
+    public int BankCoins()
+    {
+        int coins = coinCount - bankedCoins;
+        bankedCoins = coinCount;
+        IDictionary saved = Singleton.Instance.savedGameDetail;
+        if (saved != null)
+        {
+            saved["BankedCoins"] = saved["Coins"];
+            PlayerPrefs.SetString(MMConstants.PlayerPrefsConstants.SavedGameDetails, MiniJSON.Json.Serialize(saved));
+        }
+        return coins;
     }
 }

@@ -114,6 +114,7 @@ public class RonnieController : MonoBehaviour {
   playerSelectionArrowAnimator.SetBool("maleenable",true);
     // moveTime is never assigned in this class, so the tween runs with 0 as its time.
     iTween.MoveTo(femaleCharacter, spawnPointRight.position, moveTime);
+    iTween.MoveTo(maleCharacter, spawnPointCenter.position, moveTime);
 
 		gameManager.characterSelected = "Boy";
 		// Every selection writes the full player details to storage, not just the character

@@ -56,12 +56,12 @@ SoundManeger.Instance.BackButtonPressed();
 }
 	public void MusicButtonClicked ()
 	{
-    // On first use the key is set to "true" just before the toggle below flips it, so the first
-    // click unmutes the music.
+    // On first use the key is set to "false" just before the toggle below flips it, so the first
+    // click mutes the music.
     if( !PlayerPrefs.HasKey("IsMusicSetToMute") ) {
       musicOnImage.SetActive(false);
       musicOffImage.SetActive(true);
-      PlayerPrefs.SetString("IsMusicSetToMute","true");
+      PlayerPrefs.SetString("IsMusicSetToMute","false");
     }
 
     if(PlayerPrefs.GetString("IsMusicSetToMute")=="true") {
@@ -132,15 +132,24 @@ SoundManeger.Instance.BackButtonPressed();
 
   public void RestData (){
 
-    // This clears every PlayerPrefs key, including both audio flags and "IsCharacter".
+    // This clears every PlayerPrefs key, including both audio flags and "IsCharacter"; the player
+    // details kept in memory start again from the defaults, as the main menu's reset does.
     PlayerPrefs.DeleteAll();
+    DatabaseManager.Instance.CreateDefaultPlayerDetails();
+    DatabaseManager.Instance.LoadPlayerDetails();
     StartCoroutine(WaitForReload());
   }
 
   IEnumerator WaitForReload()
   {
-  // WaitForSeconds uses scaled time, so the reload never happens if Time.timeScale is 0.
-  yield return new WaitForSeconds(1f);
+  // Real time, so the reload still happens while the game is paused at Time.timeScale 0; the menu
+  // then runs at normal speed.
+  float reloadTime = Time.realtimeSinceStartup + 1f;
+  while (Time.realtimeSinceStartup < reloadTime)
+  {
+  yield return 0;
+  }
+  Time.timeScale = 1f;
   SceneManager.LoadScene("MainMenu");
   }
 

@@ -150,13 +150,13 @@ public class SettingsUIManager : MonoBehaviour
     }
     public void MusicButtonClicked()
     {
-        // First press seeds the key as "true", which the check below flips straight to "false", so
-        // the first press on a fresh install unmutes.
+        // First press seeds the key as "false" (playing), which the check below flips to "true", so
+        // the first press on a fresh install mutes.
         if (!PlayerPrefs.HasKey("IsMusicSetToMute"))
         {
             musicOnImage.SetActive(false);
             musicOffImage.SetActive(true);
-            PlayerPrefs.SetString("IsMusicSetToMute", "true");
+            PlayerPrefs.SetString("IsMusicSetToMute", "false");
         }
         // The stored string is the only state; the images follow it, and any value other than
         // "true" is treated as unmuted.
@@ -382,10 +382,14 @@ public class SettingsUIManager : MonoBehaviour
         Debug.Log("LoginNLogout() Called");
         // Flag marks that the login was started from Settings; CallLoginNLogoutCallBack clears it.
         Singleton<BZSingletonClass>.Instance.onClickSetting = true;
-        // With no connection nothing is called, but the waiting background is still shown below.
+        // With no connection the no-internet message shows, then hides the waiting background.
         if (InternetConnection.Check)
         {
             CallLoginNLogout();
+        }
+        else
+        {
+            NoInternetConnection();
         }
 
         if (waiting_BG)
@@ -404,6 +408,7 @@ public class SettingsUIManager : MonoBehaviour
         else
         {
             FB.LogOut();
+            SocialAll.Instance.FBLOGINTextUpdate();
             Singleton<BZSingletonClass>.Instance._msg = "LOG OUT";
             // Logout finishes at once, so the message popup is shown directly; login reports back
             // later through the callback.

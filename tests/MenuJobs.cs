@@ -24,6 +24,8 @@ public class MenuJobs
 	{
 		Menu ();
 		Assert.Equal ("BOY", Shown ("Boy"));
+		Do ("click RonnieController.NextNPreviousButtonPressed", "click RonnieController.NextNPreviousButtonPressed", "wait 0.5");
+		Assert.Equal (0f, Object ("Boy").transform.position.x, 2);
 		Do ("click RonnieController.NextNPreviousButtonPressed");
 		Launch ();
 		Do ("wait 20");
@@ -38,8 +40,10 @@ public class MenuJobs
 	public void SettingsMuteAndResetData ()
 	{
 		Menu ();
-		Do ("click MainMenuUIManager.SettingsButtonClicked", "click SettingsUIManager.VolumeButtonClicked");
+		Do ("click MainMenuUIManager.SettingsButtonClicked", "click SettingsUIManager.VolumeButtonClicked", "click SettingsUIManager.MusicButtonClicked");
 		Assert.Equal ("SOUND OFF", Shown ("SoundOff"));
+		Assert.Equal ("MUSIC OFF", Shown ("MusicOff"));
+		Assert.True (SoundManeger.Instance.GetComponent<AudioSource> ().mute);
 		Assert.Equal (0f, AudioListener.volume);
 		Assert.Equal ("false", PlayerPrefs.GetString ("IsSoundEnabled"));
 		Give ("Coins", "700");
@@ -62,6 +66,8 @@ public class MenuJobs
 		Assert.Null (Shown ("Mission1Unlock"));
 		Assert.Equal ("1", ((System.Collections.IDictionary)Saved["Achievements"])["Runner"]);
 		Assert.Equal ("100", Saved["Coins"]);
+		Do ("click MainMenuUIManager.PlayButtonClicked", "wait 2");
+		Assert.Equal ("2X", Shown ("Multiplier"));
 	}
 
 	[Fact] // 5
@@ -131,6 +137,8 @@ public class MenuJobs
 		Do ("wait 3", "click SettingsUIManager.LoginNLogout", "wait 0.1");
 		Assert.Equal ("LOG OUT", Shown ("Message"));
 		Assert.False (Facebook.Unity.FB.IsLoggedIn);
+		Assert.True (Active ("LoginButton"));
+		Assert.False (Active ("LogoutButton"));
 	}
 
 	[Fact] // 26
@@ -158,8 +166,12 @@ public class MenuJobs
 		Install ("none");
 		Launch ();
 		Assert.Contains ("check inter net connection.....False", Do ("wait 20"));
-		Assert.DoesNotContain ("OpenIAB: purchase", Do ("click MainMenuUIManager.StoreButtonClicked", "click OpenIABTest.PurchaseConsum com.lorrevio.munnamichael.coins", "wait 0.2"));
-		Assert.True (Active ("Waiting"));
+		string tap = Do ("click MainMenuUIManager.StoreButtonClicked", "click OpenIABTest.PurchaseConsum com.lorrevio.munnamichael.coins", "wait 0.2");
+		Assert.DoesNotContain ("OpenIAB: purchase", tap);
+		Assert.Contains ("check inter net connection.....False", tap);
+		Assert.Equal ("NO INTERNET\\nCONNECTION!!", Shown ("StoreMessage"));
+		Do ("wait 2");
+		Assert.False (Active ("Waiting"));
 		Assert.Null (Shown ("StoreMessage"));
 	}
 

@@ -56,6 +56,23 @@ public class Rules
 	}
 
 	[Fact]
+	public void ACheckpointLoadedAfterAGameOverBanksItsCoinsOnce ()
+	{
+		PlayerManager run = Crash (adFree: true);
+		Until (() => Active ("ReviveScreen"), 5);
+		Give ("Coins", "200");
+		run.coinCount = 35;
+		Do ("click PlayerLoseUIManager.ReviveAndPlayNo", "click PlayerLoseUIManager.SaveCheckpointYesButtonClicked", "click PlayerLoseUIManager.LoadCheckpoint", "wait 0.2");
+		Assert.Equal ("235", Saved["Coins"]);
+		PlayerManager loaded = PlayerManager.Instance;
+		Assert.Equal (35, loaded.coinCount);
+		Until (() => loaded.isDead);
+		Until (() => Active ("ReviveScreen"), 5);
+		Do ("click PlayerLoseUIManager.ReviveAndPlayNo");
+		Assert.Equal ((200 + loaded.coinCount).ToString (), Saved["Coins"]);
+	}
+
+	[Fact]
 	public void InterstitialShowsOnceInThreeUnlessAlwaysOrAdFree ()
 	{
 		Menu ();

@@ -48,6 +48,10 @@ public class RunJobs
 		Assert.Equal (35, run.coinCount);
 		Assert.Equal ("35", Shown ("Coins"));
 		Assert.Equal (run.after.ToString (), Shown ("Distance"));
+		Do ("swipe up", "wait 0.3");  // on the skates: the wheelie, in slow motion, not a jump
+		Assert.True (run.isBikeWheeling);
+		Assert.Equal (0.4f, Time.timeScale);
+		Assert.True (At (run).y < 0.5f);
 		Do ("key RightArrow");  // out of the obstacles' lane: the ride ends as the bar runs out
 		Until (() => !run.isBikemode);
 	}
@@ -129,11 +133,16 @@ public class RunJobs
 		float z = At (run).z;
 		Do ("wait 2");
 		Assert.Equal (z, At (run).z);
-		Do ("click MM.UI.PauseUIManager.ResumeButtonClicked", "wait 0.1");
+		Do ("click GameplayUIManager.StartCountDown", "click GameplayUIManager.CallContinue", "wait 0.1");
 		Assert.Equal ("3", Shown ("Countdown"));
 		Do ("wait 5");
 		Assert.Equal (1f, Time.timeScale);
 		Assert.True (At (run).z > z + 50);
+		Give ("Coins", "700");
+		Do ("key Escape", "wait 0.1", "click SettingsUIControllerGamePlay.RestData", "wait 1.5");
+		Assert.Equal ("MAIN MENU", Shown ("Title"));
+		Assert.Equal (1f, Time.timeScale);
+		Assert.Equal ("0", Singleton.Instance.playerDetailsDict["Coins"]);
 	}
 
 	[Fact] // 15
@@ -156,9 +165,13 @@ public class RunJobs
 		Give ("OldDate", System.DateTime.Now.AddMinutes (-30).ToString ());
 		((IDictionary)Singleton.Instance.playerDetailsDict["DailyAchievementCheck"])["DayCount"] = "4";
 		((IDictionary)Singleton.Instance.playerDetailsDict["RateUsCheck"])["RateUsCount"] = "9";
+		Give ("MultiplierValue", "3");
 		Do ("click MainMenuUIManager.PlayButtonClicked", "wait 2");
 		Assert.Equal ("5", ((IDictionary)Saved["DailyAchievementCheck"])["DayCount"]);
 		Assert.Equal ("1", ((IDictionary)Saved["Achievements"])["FiveDays"]);
+		Assert.Equal ("4", Saved["MultiplierValue"]);
+		Assert.Equal ("4X", Shown ("Multiplier"));
+		Assert.Equal (4, PlayerManager.Instance.multiplier);
 		Assert.Equal ("Rate us?", Shown ("RateUsText"));
 		Assert.Equal (0f, Time.timeScale);
 		Do ("click GameplayUIManager.CloseRateUsPopUp", "wait 5");
@@ -198,6 +211,8 @@ public class RunJobs
 	public void VolumesSetInTheMenuPlayInTheRun ()
 	{
 		Menu ();
+		Do ("click ButtonSoundPlayer.PlaySound");
+		Assert.True (Object.FindObjectOfType<ButtonSoundPlayer> ().mainMenuAudioSource.isPlaying);
 		Do ("click MainMenuUIManager.SettingsButtonClicked");
 		Find ("MusicVolume").GetComponent<Slider> ().value = 0.25f;
 		Find ("SoundVolume").GetComponent<Slider> ().value = 0.5f;

@@ -4,18 +4,9 @@ using UnityEngine.SceneManagement;
 namespace MM.UI {
     /// <summary>
     /// Pause panel of the gameplay scene (GameplayUIManager.pauseUI). GameplayUIManager.PauseButtonClicked
-    /// opens it with time stopped; Resume leaves it the way a revive does.
+    /// opens it with time stopped; its Resume calls GameplayUIManager.StartCountDown and CallContinue.
     /// </summary>
     public class PauseUIManager : MonoBehaviour {
-
-        /// <summary>
-        /// Hides the panel, then the countdown restarts time and CallContinue resumes the player.
-        /// </summary>
-        public void ResumeButtonClicked() {
-            GameplayUIManager.Instance.pauseUI.SetActive(false);
-            GameplayUIManager.Instance.StartCountDown();
-            GameplayUIManager.Instance.CallContinue();
-        }
 
         /// <summary>
         /// Starts the run again from the beginning, at normal speed.
