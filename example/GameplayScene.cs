@@ -244,12 +244,13 @@ public static class GameplayScene
 		lose.gameOverTitle = Obj ("GameOverTitle", l);
 		titles.gameOverText = lose.gameOverTitle.AddComponent<Text> ();
 
-		// The pause panel, with the save-checkpoint popup; its Settings button swaps it for the
+		// The pause panel, with the save-checkpoint popup; Resume hides it and counts down, Settings swaps it for the
 		// settings panel, whose Back swaps them again.
 		GameObject pausePanel = Obj ("PausePanel", canvas, false);
 		ui.pauseUI = pausePanel;
 		lose.obj = pausePanel.AddComponent<MM.UI.PauseUIManager> ();
 		SettingsUIControllerGamePlay settings = Obj<SettingsUIControllerGamePlay> ("PauseSettings", canvas, false);
+		Obj<Button> ("ResumeButton", pausePanel.transform).onClick.AddListener (() => { pausePanel.SetActive (false); ui.StartCountDown (); ui.CallContinue (); });
 		Obj<Button> ("SettingsButton", pausePanel.transform).onClick.AddListener (() => { ui.SettingsButtonClicked (); settings.gameObject.SetActive (true); });
 		Button back = Obj<Button> ("BackButton", settings.transform);
 		back.onClick.AddListener (() => { settings.BackButtonClicked (); settings.gameObject.SetActive (false); });
