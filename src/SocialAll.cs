@@ -32,21 +32,16 @@ public class SocialAll
     }
 
     /// <summary>
-    /// Asks the device whether an app handling the scheme is installed. Only an Android device can
-    /// answer; anywhere else none is.
+    /// Asks the device whether an app handling the scheme is installed.
     /// </summary>
     public bool IsAppInstalled(string scheme)
     {
-#if UNITY_ANDROID && !UNITY_EDITOR
         AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
         AndroidJavaObject packageManager = activity.Call<AndroidJavaObject>("getPackageManager");
         AndroidJavaObject uri = new AndroidJavaClass("android.net.Uri").CallStatic<AndroidJavaObject>("parse", scheme);
         AndroidJavaObject intent = new AndroidJavaObject("android.content.Intent", "android.intent.action.VIEW", uri);
         return packageManager.Call<AndroidJavaObject>("resolveActivity", intent, 0) != null;
-#else
-        return false;
-#endif
     }
 
     /// <summary>

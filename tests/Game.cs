@@ -17,9 +17,10 @@ public static class Game
 {
 	static StringWriter output = new StringWriter ();
 
-	/// <summary>A new device: its own PlayerPrefs file, online, no purchase.</summary>
+	/// <summary>A new device: its own PlayerPrefs file, online, no purchase, no partner app.</summary>
 	public static void Install (string internet = "wifi")
 	{
+		Environment.SetEnvironmentVariable ("RUNNER_INSTALLED_APPS", null);
 		Environment.SetEnvironmentVariable ("RUNNER_PLAYERPREFS", Path.Combine (Path.GetTempPath (), "runner-tests-" + Guid.NewGuid () + ".json"));
 		Environment.SetEnvironmentVariable ("RUNNER_INTERNET", internet);
 		Environment.SetEnvironmentVariable ("RUNNER_SEED", "1");

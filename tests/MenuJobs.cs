@@ -42,6 +42,9 @@ public class MenuJobs
 		Assert.Equal ("SOUND OFF", Shown ("SoundOff"));
 		Assert.Equal (0f, AudioListener.volume);
 		Assert.Equal ("false", PlayerPrefs.GetString ("IsSoundEnabled"));
+		Do ("click SettingsUIManager.ChangeMusicType 2");
+		Assert.Equal (0.77254903f, Object ("Music2").GetComponent<UnityEngine.UI.Text> ().color.g);
+		Assert.Equal (1f, Object ("Music1").GetComponent<UnityEngine.UI.Text> ().color.g);
 		Give ("Coins", "700");
 		Do ("click SettingsUIManager.RestData", "wait 1.5");
 		Assert.False (PlayerPrefs.HasKey ("IsSoundEnabled"));
@@ -105,7 +108,10 @@ public class MenuJobs
 	{
 		Menu ();
 		Assert.Contains ("HandleAction Complete", Do ("click Testing.LoadAd", "click Testing.ShowAd", "wait 0.1"));
-		Assert.Contains ("HandleAction True", Do ("click Testing.LoadIntAd 0", "click Testing.ShowIntAd 0", "wait 0.1"));
+		Assert.Contains ("HandleAction True", Do ("click Testing.LoadIntAd 0", "wait 0.1", "click Testing.ShowIntAd 0", "wait 0.1"));
+		// A shown ad reports to its caller once, not again when the next one loads.
+		string facebook = Do ("click Testing.LoadIntAd 1", "wait 0.1", "click Testing.ShowIntAd 1", "wait 0.1", "click Testing.LoadIntAd 1", "wait 0.1");
+		Assert.Single (System.Text.RegularExpressions.Regex.Matches (facebook, "HandleAction"));
 	}
 
 	[Fact] // 22

@@ -66,7 +66,9 @@ public class Rules
 		for (int i = 0; i < 7; i++)
 		{
 			ads.LoadInterstitialAd ();
+			Do ("wait 0.1");  // the networks report their loads on the next frame
 			int before = ready ();
+			Assert.Equal (4, before);
 			ads.ShowInterstitialAd (r => { }, i == 6);
 			num.Add (PlayerPrefs.GetInt ("num"));
 			shown.Add (ready () < before);
@@ -174,5 +176,41 @@ public class Rules
 		Assert.Equal ("5000", Shown ("StoreCoins"));
 		Do ("wait 3", "click OpenIABTest.OnRestoreButtonClicked", "wait 0.2");
 		Assert.Equal (1, PlayerPrefs.GetInt ("RemoveAds"));
+	}
+
+	[Theory]
+	[InlineData ("erosnow://", "10000", "true")]
+	[InlineData ("", "0", "false")]
+	public void PartnerCoinsWhenThePartnerAppIsInstalled (string apps, string coins, string installed)
+	{
+		Install ();
+		System.Environment.SetEnvironmentVariable ("RUNNER_INSTALLED_APPS", apps);
+		Launch ();
+		Do ("wait 20", "click MainMenuUIManager.PlayButtonClicked", "wait 1");
+		Assert.Equal (coins, Singleton.Instance.playerDetailsDict["Coins"]);
+		Assert.Equal (installed, PlayerPrefs.GetString ("IsInstalled"));
+	}
+
+	[Fact]
+	public void OfflineNoFloatAdShowsAndAShareFails ()
+	{
+		Menu ("none");
+		Assert.False (Active ("FloatAdButton"));
+		Give ("TutorialStatus", "0");
+		Do ("click MainMenuUIManager.PlayButtonClicked");
+		Until (() => PlayerManager.Instance != null && PlayerManager.Instance.isPlaying);
+		Assert.Contains ("SHARE WAS UNSUCCESSFUL", Do ("click PlayerLoseUIManager.fbShareButton"));
+		Assert.False (PlayerPrefs.HasKey ("FacebookShareDone"));
+	}
+
+	[Fact]
+	public void ASprintAfterACutShortTequilaLastsItsTime ()
+	{
+		PlayerManager run = Run (false);
+		// The skates cut the tequila's side view short: its pending end event must not end the next sprint.
+		Do ("key J", "wait 5", "key F", "wait 1", "key H", "wait 3.5");
+		Assert.True (run.isSprites && CamController.Instance.sideViewAnim.enabled);
+		Do ("wait 3");  // the 4 s or 6 s sprint ends by its own event
+		Assert.False (run.isSprites);
 	}
 }

@@ -209,6 +209,8 @@ public class RunJobs
 		Assert.True (music.isPlaying);
 		Assert.Equal (0.5f, Find ("Boy").GetComponent<AudioSource> ().volume);
 		Assert.Same (Find ("Boy").GetComponent<PlayerSoundManager> (), SoundManeger.Instance.playerSoundManager);
+		Do ("swipe up", "wait 0.1");
+		Assert.Equal ("jumpSoundBoy", Find ("Boy").GetComponent<AudioSource> ().lastPlayed.name);
 	}
 
 	[Fact] // 25

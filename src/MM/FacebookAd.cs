@@ -56,9 +56,9 @@ namespace MM {
         /// </summary>
         /// <param name="callback">Callback : <code>callback(bool status)</code></param>
         public void ShowInterstitialAd(System.Action<bool> callback) {
-            // Stored so the delegates below can report to the caller. Each show replaces the
-            // previous caller.
-            interstitialcallbackHandler = callback;
+            // Stored so the delegates below can report to the caller, once: the first report
+            // clears it. Each show replaces the previous caller.
+            interstitialcallbackHandler = status => { interstitialcallbackHandler = null; if (callback != null) callback(status); };
             if (isLoaded) {
                 interstitialAd.Show();
                 // Cleared right away so IsInterstitialReady stops offering an ad that has already

@@ -1,5 +1,6 @@
-// Stand-in for the AdMob plug-in (admob.Admob): no ad network. Loading makes an ad ready and
-// reports "onAdLoaded"; showing reports it opened and closed, a rewarded video rewarded first.
+// Stand-in for the AdMob plug-in (admob.Admob): no ad network, no banner. A load makes an ad ready
+// and reports "onAdLoaded" on the next frame; showing a ready ad uses it up and reports, on the
+// next frame, it opened and closed, a rewarded video rewarded first, as the SDK reports later.
 using UnityEngine;
 
 namespace admob
@@ -11,7 +12,7 @@ namespace admob
 		static Admob instance;
 		bool interstitialReady, videoReady;
 
-		public event AdmobEventHandler bannerEventHandler;
+		public event AdmobEventHandler bannerEventHandler { add { } remove { } }
 		public event AdmobEventHandler interstitialEventHandler;
 		public event AdmobEventHandler rewardedVideoEventHandler;
 
@@ -33,8 +34,11 @@ namespace admob
 
 		public void loadInterstitial()
 		{
-			interstitialReady = true;
-			Raise(interstitialEventHandler, "onAdLoaded");
+			EngineHost.Post(() =>
+			{
+				interstitialReady = true;
+				Raise(interstitialEventHandler, "onAdLoaded");
+			});
 		}
 
 		public void showInterstitial()
@@ -42,14 +46,20 @@ namespace admob
 			if (!interstitialReady) return;
 			interstitialReady = false;
 			Debug.Log("Admob: interstitial shown");
-			Raise(interstitialEventHandler, "onAdOpened");
-			Raise(interstitialEventHandler, "onAdClosed");
+			EngineHost.Post(() =>
+			{
+				Raise(interstitialEventHandler, "onAdOpened");
+				Raise(interstitialEventHandler, "onAdClosed");
+			});
 		}
 
 		public void loadRewardedVideo(string adUnitId)
 		{
-			videoReady = true;
-			Raise(rewardedVideoEventHandler, "onAdLoaded");
+			EngineHost.Post(() =>
+			{
+				videoReady = true;
+				Raise(rewardedVideoEventHandler, "onAdLoaded");
+			});
 		}
 
 		public void showRewardedVideo()
@@ -57,10 +67,13 @@ namespace admob
 			if (!videoReady) return;
 			videoReady = false;
 			Debug.Log("Admob: rewarded video shown");
-			Raise(rewardedVideoEventHandler, "onAdOpened");
-			Raise(rewardedVideoEventHandler, "onRewardedVideoStarted");
-			Raise(rewardedVideoEventHandler, "onRewarded");
-			Raise(rewardedVideoEventHandler, "onAdClosed");
+			EngineHost.Post(() =>
+			{
+				Raise(rewardedVideoEventHandler, "onAdOpened");
+				Raise(rewardedVideoEventHandler, "onRewardedVideoStarted");
+				Raise(rewardedVideoEventHandler, "onRewarded");
+				Raise(rewardedVideoEventHandler, "onAdClosed");
+			});
 		}
 
 		static void Raise(AdmobEventHandler handler, string eventName)

@@ -1,5 +1,6 @@
 // Stand-in for the Audience Network SDK's InterstitialAd: no ad network. LoadAd makes the ad ready
-// and reports InterstitialAdDidLoad; Show reports the impression (InterstitialAdWillLogImpression).
+// and reports InterstitialAdDidLoad on the next frame; Show uses a ready ad up and reports the
+// impression (InterstitialAdWillLogImpression) on the next frame, as the SDK reports later.
 using UnityEngine;
 
 namespace AudienceNetwork
@@ -26,8 +27,11 @@ namespace AudienceNetwork
 
 		public void LoadAd()
 		{
-			loaded = true;
-			if (InterstitialAdDidLoad != null) InterstitialAdDidLoad();
+			EngineHost.Post(() =>
+			{
+				loaded = true;
+				if (InterstitialAdDidLoad != null) InterstitialAdDidLoad();
+			});
 		}
 
 		public bool Show()
@@ -35,7 +39,10 @@ namespace AudienceNetwork
 			if (!loaded) return false;
 			loaded = false;
 			Debug.Log("AudienceNetwork: interstitial shown (" + placementId + ")");
-			if (InterstitialAdWillLogImpression != null) InterstitialAdWillLogImpression();
+			EngineHost.Post(() =>
+			{
+				if (InterstitialAdWillLogImpression != null) InterstitialAdWillLogImpression();
+			});
 			return true;
 		}
 

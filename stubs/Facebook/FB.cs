@@ -1,5 +1,6 @@
-// Stand-in for the Facebook SDK (Facebook.Unity.FB): no network. Init, login and share succeed at
-// once through their callbacks; login state is kept until LogOut. Each call is printed.
+// Stand-in for the Facebook SDK (Facebook.Unity.FB): no network. Init succeeds; login and share
+// succeed at once through their callbacks when online and fail with an error offline; login state
+// is kept until LogOut. Each call is printed.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -21,8 +22,15 @@ namespace Facebook.Unity
 
 	class Result : ILoginResult, IShareResult
 	{
-		public string Error { get { return null; } }
+		public string Error { get; private set; }
 		public bool Cancelled { get { return false; } }
+
+		// Success when online; offline, the network error the SDK reports.
+		public static Result Now()
+		{
+			bool online = Application.internetReachability != NetworkReachability.NotReachable;
+			return new Result { Error = online ? null : "No network connection" };
+		}
 	}
 
 	public static class FB
@@ -40,9 +48,10 @@ namespace Facebook.Unity
 
 		public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
 		{
-			IsLoggedIn = true;
-			Debug.Log("Facebook: logged in");
-			if (callback != null) callback(new Result());
+			Result result = Result.Now();
+			IsLoggedIn = result.Error == null;
+			Debug.Log(IsLoggedIn ? "Facebook: logged in" : "Facebook: login failed, " + result.Error);
+			if (callback != null) callback(result);
 		}
 
 		public static void LogOut()
@@ -53,8 +62,9 @@ namespace Facebook.Unity
 
 		public static void ShareLink(Uri contentURL, string contentTitle = "", string contentDescription = "", Uri photoURL = null, FacebookDelegate<IShareResult> callback = null)
 		{
-			Debug.Log("Facebook: shared " + contentURL + " " + contentTitle);
-			if (callback != null) callback(new Result());
+			Result result = Result.Now();
+			Debug.Log(result.Error == null ? "Facebook: shared " + contentURL + " " + contentTitle : "Facebook: share failed, " + result.Error);
+			if (callback != null) callback(result);
 		}
 	}
 }

@@ -13,14 +13,12 @@ namespace Firebase.Messaging
 		/// <summary>The topics now subscribed (for the host).</summary>
 		public static IReadOnlyList<string> Topics { get { return topics; } }
 
-		public static event EventHandler<MessageReceivedEventArgs> MessageReceived;
-		public static event EventHandler<TokenReceivedEventArgs> TokenReceived;
+		public static event EventHandler<MessageReceivedEventArgs> MessageReceived { add { } remove { } }
+		public static event EventHandler<TokenReceivedEventArgs> TokenReceived { add { } remove { } }
 
 		internal static void ResetStandIn()
 		{
 			topics.Clear();
-			MessageReceived = null;
-			TokenReceived = null;
 		}
 
 		public static void Subscribe(string topic)

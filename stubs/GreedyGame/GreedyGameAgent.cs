@@ -1,6 +1,7 @@
 // Stand-in for the GreedyGame SDK's agent (GreedyGame.Runtime.GreedyGameAgent): no ad network.
-// init reports the campaign found, fully loaded and available; a float unit asked for comes with
-// a blank texture; the engagement window is only printed.
+// Online, init reports the campaign found, fully loaded and available, and a float unit asked for
+// comes with a blank texture; offline, init reports it unavailable and a float unit comes with no
+// texture. The engagement window is only printed.
 using System;
 using UnityEngine;
 
@@ -9,6 +10,7 @@ namespace GreedyGame.Runtime
 	public interface IAgentListener
 	{
 		void onAvailable();
+		void onUnavailable();
 		void onFound();
 		void onProgress(int progress);
 	}
@@ -30,8 +32,15 @@ namespace GreedyGame.Runtime
 			}
 		}
 
+		static bool Online { get { return Application.internetReachability != NetworkReachability.NotReachable; } }
+
 		public void init(IAgentListener listener)
 		{
+			if (!Online)
+			{
+				listener.onUnavailable();
+				return;
+			}
 			listener.onFound();
 			listener.onProgress(100);
 			listener.onAvailable();
@@ -44,7 +53,7 @@ namespace GreedyGame.Runtime
 
 		public void getFloatUnitTexture(string unitId, Action<string, Texture2D> callback)
 		{
-			callback(unitId, new Texture2D(1, 1, TextureFormat.RGB24, false));
+			callback(unitId, Online ? new Texture2D(1, 1, TextureFormat.RGB24, false) : null);
 		}
 
 		public void showEngagementWindow(string unitId)

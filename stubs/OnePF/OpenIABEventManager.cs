@@ -1,5 +1,6 @@
 // Stand-in for the OpenIAB billing plug-in's events (OnePF.OpenIABEventManager), raised by the
-// OpenIAB stand-in, plus its Inventory and Purchase.
+// OpenIAB stand-in (billing is supported; an inventory query and a consume never fail), plus its
+// Inventory and Purchase.
 using System;
 using System.Collections.Generic;
 
@@ -8,13 +9,13 @@ namespace OnePF
 	public static class OpenIABEventManager
 	{
 		public static event Action billingSupportedEvent;
-		public static event Action<string> billingNotSupportedEvent;
+		public static event Action<string> billingNotSupportedEvent { add { } remove { } }
 		public static event Action<Inventory> queryInventorySucceededEvent;
-		public static event Action<string> queryInventoryFailedEvent;
+		public static event Action<string> queryInventoryFailedEvent { add { } remove { } }
 		public static event Action<Purchase> purchaseSucceededEvent;
 		public static event Action<int, string> purchaseFailedEvent;
 		public static event Action<Purchase> consumePurchaseSucceededEvent;
-		public static event Action<string> consumePurchaseFailedEvent;
+		public static event Action<string> consumePurchaseFailedEvent { add { } remove { } }
 
 		internal static void RaiseBillingSupported() { if (billingSupportedEvent != null) billingSupportedEvent(); }
 		internal static void RaiseQueryInventorySucceeded(Inventory i) { if (queryInventorySucceededEvent != null) queryInventorySucceededEvent(i); }

@@ -12,8 +12,12 @@ namespace UnityEngine
 			{
 				if (isEnabled == value) return;
 				isEnabled = value;
+				if (!value) EngineDisabled();
 				EngineHost.EnabledChanged(this);
 			}
 		}
+
+		// Engine hook: the component was disabled, or its object deactivated.
+		internal virtual void EngineDisabled() { }
 	}
 }

@@ -100,6 +100,7 @@ namespace UnityEngine
 		{
 			foreach (var c in go.components.ToArray())
 			{
+				if (c is Behaviour b && b.isEnabled) b.EngineDisabled();
 				if (!(c is MonoBehaviour mb)) continue;
 				StopCoroutines(mb, co => true);
 				if (mb.live) { mb.live = false; Call(mb, "OnDisable", null); }

@@ -17,7 +17,7 @@ public class iTween : MonoBehaviour
 	Kind kind;
 	Hashtable args;
 	float duration, delay, elapsed, lastProgress;
-	bool pingPong, forward = true, unscaled, started, done;
+	bool pingPong, forward = true, unscaled, begun, done;
 	string ease;
 	Vector3 from, to;
 	float fromValue, toValue, current;
@@ -110,7 +110,7 @@ public class iTween : MonoBehaviour
 
 	void Begin()
 	{
-		started = true;
+		begun = true;
 		Transform tr = transform;
 		float distance;
 		switch (kind)
@@ -153,7 +153,7 @@ public class iTween : MonoBehaviour
 			if (delay > 0f) return;
 			dt = -delay;
 		}
-		if (!started) Begin();
+		if (!begun) Begin();
 		elapsed += dt;
 		bool end = duration <= 0f || elapsed >= duration;
 		float t = end ? 1f : elapsed / duration;

@@ -1,5 +1,5 @@
 // Part of the stand-in for the Unity engine: Animator keeps its bools and its speed; clip events
-// given by the host for a trigger or state fire by SendMessage.
+// given by the host for a trigger or state fire by SendMessage, unless it is disabled first.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -35,6 +35,12 @@ namespace UnityEngine
 		internal void AddClipEvent(string stateOrTrigger, float time, string method)
 		{
 			clipEventTable.Add(stateOrTrigger, time, method);
+		}
+
+		// As the engine resets a disabled animator: the pending clip events are dropped.
+		internal override void EngineDisabled()
+		{
+			clipEvents.Clear();
 		}
 
 		internal override void EngineFrame()

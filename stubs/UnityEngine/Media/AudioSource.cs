@@ -1,5 +1,5 @@
-// Part of the stand-in for the Unity engine: AudioSource keeps its settings and whether it plays;
-// there is no sound output.
+// Part of the stand-in for the Unity engine: AudioSource keeps its settings, whether it plays and
+// the clip it last played (by Play or PlayOneShot); there is no sound output.
 namespace UnityEngine
 {
 	public class AudioSource : Behaviour
@@ -19,9 +19,12 @@ namespace UnityEngine
 
 		public bool isPlaying { get; private set; }
 
-		public void Play() { isPlaying = true; }
+		/// <summary>The clip last played, by Play or PlayOneShot (for the host).</summary>
+		public AudioClip lastPlayed { get; private set; }
+
+		public void Play() { isPlaying = true; lastPlayed = clip; }
 		public void Pause() { isPlaying = false; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { }
+		public void PlayOneShot(AudioClip clip) { lastPlayed = clip; }
 	}
 }

@@ -36,6 +36,11 @@ namespace UnityEngine
 				pending.Add(new Pending { from = name, left = e.Key, method = e.Value });
 		}
 
+		public void Clear()
+		{
+			pending.Clear();
+		}
+
 		// One frame of scaled time: events that are due fire by SendMessage, earliest first.
 		public void Advance(GameObject target, float dt)
 		{

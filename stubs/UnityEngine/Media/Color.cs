@@ -3,10 +3,13 @@ namespace UnityEngine
 {
 	public struct Color
 	{
-		public float a;
+		public float r, g, b, a;
 
 		public Color(float r, float g, float b, float a)
 		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
 			this.a = a;
 		}
 

@@ -1,5 +1,5 @@
-// Part of the stand-in for the Unity engine: the Android bridge (a Java class). This is the device:
-// calls do nothing and return defaults.
+// Part of the stand-in for the Unity engine: the Android bridge (a Java class, for its static
+// members). This is the device: see AndroidJavaObject.
 namespace UnityEngine
 {
 	public class AndroidJavaClass : AndroidJavaObject
