@@ -173,6 +173,7 @@ public class MenuJobs
 		Menu ();
 		Assert.True (Active ("GreedyGameAd"));  // started at the splash, kept across scenes
 		Assert.True (Active ("FloatAdButton"));  // shown once the unit's texture came
+		Assert.Contains ("engagement window for float-1", Do ("press FloatAdButton"));
 	}
 
 	[Fact] // 28
