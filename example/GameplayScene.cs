@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using static SceneKit;
 
 /// <summary>
-/// The gameplay scene (MunnaMichael_Game): the managers, the HUD and its panels, the intro and side-view
+/// The gameplay scene (MMConstants.Scene.GameplayScene): the managers, the HUD and its panels, the intro and side-view
 /// cameras, the two characters and a straight track: a long floor with lanes at x = -4.13, 0 and 4.13,
 /// coins, gems, power-ups, obstacles and vehicles named as the code expects, and tutorial triggers.
 /// Objects are made in the order their Awake needs: PlayerManager before the characters, sounds and
@@ -245,7 +245,7 @@ public static class GameplayScene
 		titles.gameOverText = lose.gameOverTitle.AddComponent<Text> ();
 
 		// The pause panel, with the save-checkpoint popup; Resume hides it and counts down, Settings swaps it for the
-		// settings panel, whose Back swaps them again.
+		// settings panel, whose Back swaps them again, and Quit for the quit popup.
 		GameObject pausePanel = Obj ("PausePanel", canvas, false);
 		ui.pauseUI = pausePanel;
 		lose.obj = pausePanel.AddComponent<MM.UI.PauseUIManager> ();
@@ -275,8 +275,11 @@ public static class GameplayScene
 		savePoint.background = Obj<Animator> ("Background", savePoint.transform).gameObject;
 		savePoint.popUpContents = Obj<Animator> ("Contents", savePoint.transform).gameObject;
 
-		// The quit popup: its handlers (save checkpoint, yes, close) only log.
-		Obj<QuitUIManager> ("QuitPopUp", canvas, false);
+		// The quit popup, shown by the pause panel's Quit: its handlers (save checkpoint, yes, close) only log; Close
+		// swaps it for the pause panel again.
+		QuitUIManager quit = Obj<QuitUIManager> ("QuitPopUp", canvas, false);
+		Obj<Button> ("QuitButton", pausePanel.transform).onClick.AddListener (() => { ui.QuitButtonClicked (); quit.gameObject.SetActive (true); });
+		Obj<Button> ("CloseButton", quit.transform).onClick.AddListener (() => { quit.CloseButtonClicked (); quit.gameObject.SetActive (false); pausePanel.SetActive (true); });
 
 		ui.rateUsPopUp = Obj<RateUsController> ("RateUsPopUp", canvas, false).gameObject;
 		Label ("RateUsText", ui.rateUsPopUp.transform, "Rate us?");

@@ -69,7 +69,7 @@ public static class SceneKit
 	}
 
 	/// <summary>
-	/// The store screen both scenes hold: the coins and upgrades tabs, billing through OpenIABTest
+	/// The store screen both scenes hold: the coins and upgrades tabs (each showing its content), billing through OpenIABTest
 	/// (its messages in StoreMessage), Back showing `back` again.
 	/// </summary>
 	public static StoreUIManager Store (Transform canvas, GameObject back, MainMenuUIManager menu)
@@ -82,11 +82,11 @@ public static class SceneKit
 		// The two tabs: each button carries an Image and has its tab image as a child.
 		Transform tabs = Obj ("Tabs", t).transform;
 		Image coinsTab = Tab ("CoinsTab", tabs), upgradesTab = Tab ("UpgradesTab", tabs);
-		Toggler (coinsTab, upgradesTab);
-		Toggler (upgradesTab, coinsTab);
 		store.buttonToggler = coinsTab.transform.parent.gameObject;
 		store.coinsContent = Obj ("CoinsContent", t);
 		store.upgradeContent = Obj ("UpgradeContent", t, false);
+		Toggler (coinsTab, upgradesTab, store.coinsContent, store.upgradeContent);
+		Toggler (upgradesTab, coinsTab, store.upgradeContent, store.coinsContent);
 
 		OpenIABTest iab = store.gameObject.AddComponent<OpenIABTest> ();
 		// The menu's manager is kept across scenes; a blank one in the gameplay store would take its place.
@@ -106,10 +106,12 @@ public static class SceneKit
 		return Obj<Image> (name + "Image", button.transform);
 	}
 
-	static void Toggler (Image mine, Image other)
+	/// <summary>A tab's toggler; the tab's button recolours both tabs, shows its content and hides the other.</summary>
+	static void Toggler (Image mine, Image other, GameObject content, GameObject otherContent)
 	{
 		BtnBGToggler toggler = mine.transform.parent.gameObject.AddComponent<BtnBGToggler> ();
 		toggler.thisBtnImage = mine;
 		toggler.otherBtnImage = other;
+		mine.transform.parent.GetComponent<Button> ().onClick.AddListener (() => { toggler.OnClickOnthis (); content.SetActive (true); otherContent.SetActive (false); });
 	}
 }

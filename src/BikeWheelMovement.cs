@@ -46,6 +46,7 @@ public class BikeWheelMovement : MonoBehaviour
                             // switch again on a later frame.
                             hit.collider.enabled = false;
                             PlayerManager.Instance.isBikeVerticalBarZero = true;
+                            CameraController.Instance.changeCameraDistanceForHuman();
                             PlayerManager.Instance.playerControllerObjRef.BikeToManMode();
                         }
                     }

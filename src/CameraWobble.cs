@@ -52,8 +52,7 @@ public class CameraWobble : MonoBehaviour
     void SideJumpright()
     {
         wobbling = false;
-        // With no arguments, iTween.Stop ends every tween in the scene, not just this object's.
-        iTween.Stop();      
+        iTween.Stop(gameObject);      
         iTween.RotateBy(gameObject, iTween.Hash("z", -_shakeAmount, "easetype", "easeInExpo", "speed", _speed));
         // The return tilt starts 0.1 s later by the same amount, so the net tilt is zero.
         iTween.RotateBy(gameObject, iTween.Hash("z", _shakeAmount, "easetype", "easeInExpo", "delay", .1f, "speed", _speed));
@@ -63,7 +62,7 @@ public class CameraWobble : MonoBehaviour
     void SideJumpleft()
     {
         wobbling = false;
-        iTween.Stop();       
+        iTween.Stop(gameObject);       
         iTween.RotateBy(gameObject, iTween.Hash("z", _shakeAmount, "easetype", "easeInExpo", "speed", _speed));
         iTween.RotateBy(gameObject, iTween.Hash("z", -_shakeAmount, "easetype", "easeInExpo", "delay", .1f, "speed", _speed));
         wobbling = true;
@@ -72,7 +71,7 @@ public class CameraWobble : MonoBehaviour
     void slidingCam()
     {
         wobbling = false;
-        iTween.Stop();
+        iTween.Stop(gameObject);
         iTween.MoveBy(gameObject, iTween.Hash("y", -3f, "easetype", "easeInSine", "looptype", "none", "time", 1f, "speed", 10f));
         // The camera drops 3 and rises 3 after a 1.2 s delay, giving a net change of zero.
         iTween.MoveBy(gameObject, iTween.Hash("y", 3f, "easetype", "easeOutSine", "looptype", "none", "delay", 1.2f, "speed", 10f));
@@ -83,7 +82,7 @@ public class CameraWobble : MonoBehaviour
     void jumpCam()
     {
         wobbling = false;
-        iTween.Stop();
+        iTween.Stop(gameObject);
         iTween.MoveBy(gameObject, iTween.Hash("y", 1f, "easetype", "easeInSine", "looptype", "none", "time", 1f, "speed", 10f));
         // The camera lifts 1 and drops 1 after 1 s, so it ends where it started.
         iTween.MoveBy(gameObject, iTween.Hash("y", -1f, "easetype", "easeOutSine", "looptype", "none", "delay", 1f, "speed", 10f));

@@ -1041,8 +1041,8 @@ public class GameplayUIManager : MonoBehaviour
     /// </summary>
     public void CloseRateUsPopUp()
     {
-        Time.timeScale = 1f;
         this.rateUsPopUp.SetActive(false);
+        Time.timeScale = 1f;
         this.rateUsStatusValue = 1;
         this.gameManager.playerDetailsDict["RateUsStatus"] =
             this.rateUsStatusValue.ToString();

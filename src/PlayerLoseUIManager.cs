@@ -498,10 +498,9 @@ public class PlayerLoseUIManager : MonoBehaviour
 
     public void ReviveByWatchingAd()
     {
-        AdManager.Instance.ShowVideoAd(ShowVideCallbackHandler);
-        // This flag is set after the request and cleared in the callback. If the ad system calls
-        // back synchronously, the flag is left true.
+        // This flag is set before the request and cleared in the callback.
         GameplayUIManager.Instance.addIsPlaying = true;
+        AdManager.Instance.ShowVideoAd(ShowVideCallbackHandler);
     }
 
     private void ShowVideCallbackHandler(AdManager.VideoResult result, int value)

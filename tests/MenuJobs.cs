@@ -156,12 +156,11 @@ public class MenuJobs
 		Assert.True (Active ("AchieveSubMenu") && Active ("FullMask"));
 		Do ("click AchivementSubMenuSelecter.OtherButtonClick");
 		Assert.False (Active ("AchieveSubMenu") || Active ("FullMask"));
-		Do ("click MainMenuUIManager.StoreButtonClicked", "click BtnBGToggler.OnClickOnthis");
+		Do ("click MainMenuUIManager.StoreButtonClicked", "press UpgradesTab");
 		Assert.Equal ("STORE", Shown ("StoreTitle"));
 		Assert.Null (Shown ("Title"));
-		BtnBGToggler tab = Object ("CoinsTab").GetComponent<BtnBGToggler> ();
-		Assert.Same (tab.thisBtnPressedImg, tab.thisBtnImage.sprite);
-		Assert.Same (tab.otherBtnActiveImg, tab.otherBtnImage.sprite);
+		Assert.True (Active ("UpgradeContent") && !Active ("CoinsContent"));
+		Assert.Equal (73 / 255f, Object ("UpgradesTab").GetComponent<UnityEngine.UI.Image> ().color.r, 3);  // the pressed tab's purple
 		Do ("click StoreUIManager.BackButtonClicked");
 		Assert.Equal ("MAIN MENU", Shown ("Title"));
 		Assert.Null (Shown ("StoreTitle"));

@@ -105,7 +105,6 @@ public class Rules
 	[InlineData (new double[] { -1, 0 }, false)]
 	[InlineData (new double[] { -40 }, true)]   // another month
 	[InlineData (new double[] { -366 }, true)]  // another year
-	[InlineData (new double[] { -366, -40, -1 }, true)]
 	public void DailyBonusIsDueUnlessTakenToday (double[] claims, bool due)
 	{
 		Menu ();

@@ -17,7 +17,7 @@ public class RunJobs
 	public void PlayStartsARunAfterTheIntro ()
 	{
 		PlayerManager run = Run ();
-		Assert.Equal ("MunnaMichael_Game", Scene);
+		Assert.Equal (MMConstants.Scene.GameplayScene, Scene);
 		float z = At (run).z;
 		Do ("wait 1");
 		Assert.InRange (At (run).z - z, 50, 100);
@@ -142,7 +142,7 @@ public class RunJobs
 		float z = At (run).z;
 		Do ("wait 2");
 		Assert.Equal (z, At (run).z);
-		Do ("press ResumeButton", "wait 0.1");
+		Do ("press ResumeButton", "wait 0.1", "key D");  // a key in the countdown leaves its tween alone
 		Assert.Equal ("3", Shown ("Countdown"));
 		Assert.Null (Shown ("PauseTitle"));
 		Do ("wait 5");
@@ -186,6 +186,7 @@ public class RunJobs
 		Assert.Equal (0f, Time.timeScale);
 		Do ("click GameplayUIManager.CloseRateUsPopUp", "wait 5");
 		Assert.Equal ("1", Saved["RateUsStatus"]);
+		Assert.True (int.Parse (Shown ("Score")) > 0);  // closing the prompt lets the run go on
 		Assert.Contains ("Played game for 5 days", Shown ("Achievement"));
 	}
 
@@ -200,7 +201,7 @@ public class RunJobs
 		Do ("click GameplayUIManager.HomeButton", "wait 3");
 		Assert.Equal ("MainMenu", Scene);
 		Do ("click MainMenuUIManager.LoadCheckPointClicked", "wait 0.2");
-		Assert.Equal ("MunnaMichael_Game", Scene);
+		Assert.Equal (MMConstants.Scene.GameplayScene, Scene);
 		Assert.Equal (z, At (PlayerManager.Instance).z, 0);
 		Assert.Equal (coins, PlayerManager.Instance.coinCount);
 	}

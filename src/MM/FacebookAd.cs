@@ -58,7 +58,12 @@ namespace MM {
         public void ShowInterstitialAd(System.Action<bool> callback) {
             // Stored so the delegates below can report to the caller, once: the first report
             // clears it. Each show replaces the previous caller.
-            interstitialcallbackHandler = status => { interstitialcallbackHandler = null; if (callback != null) callback(status); };
+            interstitialcallbackHandler = status => {
+                interstitialcallbackHandler = null;
+                if (callback != null) {
+                    callback(status);
+                }
+            };
             if (isLoaded) {
                 interstitialAd.Show();
                 // Cleared right away so IsInterstitialReady stops offering an ad that has already

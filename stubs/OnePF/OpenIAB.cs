@@ -1,5 +1,5 @@
 // Stand-in for the OpenIAB billing plug-in (OnePF.OpenIAB): no store. It answers unpaid: a
-// purchase fails and a restore (queryInventory) finds no purchase. Only the host may record a
+// purchase fails and a restore (queryInventory) finds no purchase. Only a test's own call records a
 // purchase, with OpenIAB.SetPurchased(sku): that sku then buys and restores successfully.
 using System.Collections.Generic;
 using UnityEngine;

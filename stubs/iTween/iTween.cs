@@ -1,6 +1,6 @@
 // Stand-in for the iTween plug-in: tweens as components on the target, advanced in Update by
 // Time.deltaTime (or unscaled time with "ignoretimescale"). MoveTo, MoveBy, RotateBy (amounts in
-// full turns), ScaleBy, ValueTo (floats), LookUpdate, Stop and Hash, with "time" or "speed",
+// full turns), ScaleBy, ValueTo (floats), LookUpdate, Stop (all or one object's) and Hash, with "time" or "speed",
 // "delay", "looptype" none/pingPong, "easetype", "onupdate" and "oncomplete"
 // sent by name to the target. A tween identical to one still running on the same object is dropped.
 using System;
@@ -51,6 +51,18 @@ public class iTween : MonoBehaviour
 			if (t != null) Destroy(t);
 		}
 		running.Clear();
+	}
+
+	/// <summary>Ends the tweens on one object.</summary>
+	public static void Stop(GameObject target)
+	{
+		foreach (iTween t in running.ToArray())
+		{
+			if (t == null || t.gameObject != target) continue;
+			t.done = true;
+			running.Remove(t);
+			Destroy(t);
+		}
 	}
 
 	/// <summary>One step of turning target toward "looktarget" (Transform or Vector3), easing over "time"; "axis" limits it.</summary>

@@ -4,7 +4,8 @@ using UnityEngine.SceneManagement;
 namespace MM.UI {
     /// <summary>
     /// Pause panel of the gameplay scene (GameplayUIManager.pauseUI). GameplayUIManager.PauseButtonClicked
-    /// opens it with time stopped; its Resume calls GameplayUIManager.StartCountDown and CallContinue.
+    /// opens it with time stopped; its Resume hides the panel and calls GameplayUIManager.StartCountDown
+    /// and CallContinue.
     /// </summary>
     public class PauseUIManager : MonoBehaviour {
 

@@ -1,8 +1,7 @@
 // Part of the stand-in for the Unity engine: UnityEngine.Social, the sign-in stand-in for Google Play
-// games. Sign-in succeeds; a report made while signed in succeeds, is printed and is kept; one made
-// before sign-in fails.
+// games. Sign-in succeeds online and fails offline (RUNNER_INTERNET=none); a report made while signed in
+// succeeds and is printed; one made before sign-in fails.
 using System;
-using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine
@@ -15,18 +14,14 @@ namespace UnityEngine
 
 			public void Authenticate(Action<bool> callback)
 			{
-				authenticated = true;
-				Debug.Log("Social: signed in");
+				authenticated = Application.internetReachability != NetworkReachability.NotReachable;
+				Debug.Log(authenticated ? "Social: signed in" : "Social: sign-in failed, no network connection");
 				if (callback != null)
-					callback(true);
+					callback(authenticated);
 			}
 		}
 
 		static readonly LocalUser user = new LocalUser();
-
-		// What was reported, for the host: the last progress per achievement id, the last score per board.
-		public static readonly Dictionary<string, double> reportedProgress = new Dictionary<string, double>();
-		public static readonly Dictionary<string, long> reportedScores = new Dictionary<string, long>();
 
 		public static ILocalUser localUser { get { return user; } }
 
@@ -34,7 +29,6 @@ namespace UnityEngine
 		{
 			if (!SignedIn(callback))
 				return;
-			reportedProgress[achievementID] = progress;
 			Debug.Log("Social: progress " + achievementID + " " + progress);
 			if (callback != null)
 				callback(true);
@@ -44,7 +38,6 @@ namespace UnityEngine
 		{
 			if (!SignedIn(callback))
 				return;
-			reportedScores[board] = score;
 			Debug.Log("Social: score " + score + " on " + board);
 			if (callback != null)
 				callback(true);
@@ -63,8 +56,6 @@ namespace UnityEngine
 		internal static void ResetStandIn()
 		{
 			user.authenticated = false;
-			reportedProgress.Clear();
-			reportedScores.Clear();
 		}
 	}
 }
