@@ -1,7 +1,7 @@
 // Stand-in for the iTween plug-in: tweens as components on the target, advanced in Update by
 // Time.deltaTime (or unscaled time with "ignoretimescale"). MoveTo, MoveBy, RotateBy (amounts in
-// full turns), ScaleBy, ValueTo (floats), LookUpdate, Stop (all or one object's) and Hash, with "time" or "speed",
-// "delay", "looptype" none/pingPong, "easetype", "onupdate" and "oncomplete"
+// full turns), ScaleBy, ValueTo (floats), LookUpdate, Stop (all or one object's) and Hash, with
+// "time" or "speed", "delay", "looptype" none/pingPong, "easetype", "onupdate" and "oncomplete"
 // sent by name to the target. A tween identical to one still running on the same object is dropped.
 using System;
 using System.Collections;
@@ -43,26 +43,20 @@ public class iTween : MonoBehaviour
 	public static void ValueTo(GameObject target, Hashtable args) { Launch(target, Kind.ValueTo, args); }
 
 	/// <summary>Ends every tween in the scene.</summary>
-	public static void Stop()
-	{
-		foreach (iTween t in running.ToArray())
-		{
-			t.done = true;
-			if (t != null) Destroy(t);
-		}
-		running.Clear();
-	}
+	public static void Stop() { Stop(t => true); }
 
 	/// <summary>Ends the tweens on one object.</summary>
-	public static void Stop(GameObject target)
+	public static void Stop(GameObject target) { Stop(t => t.gameObject == target); }
+
+	static void Stop(Predicate<iTween> which)
 	{
 		foreach (iTween t in running.ToArray())
 		{
-			if (t == null || t.gameObject != target) continue;
+			if (t == null || !which(t)) continue;
 			t.done = true;
-			running.Remove(t);
 			Destroy(t);
 		}
+		running.RemoveAll(t => t == null || t.done);
 	}
 
 	/// <summary>One step of turning target toward "looktarget" (Transform or Vector3), easing over "time"; "axis" limits it.</summary>
