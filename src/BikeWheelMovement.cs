@@ -77,9 +77,8 @@ public class BikeWheelMovement : MonoBehaviour
     {                            
                 for (int i = 0; i < bikeTyres.Length; i++)
                   {
-                // maximumDeltaTime is a fixed setting, not the frame time, so each frame turns by
-                // the same angle: speed 90 with 0.333 gives about 30 degrees.
-                bikeTyres[i].Rotate(Vector3.right, wheelRotationSpeed * Time.maximumDeltaTime);
+                // Scaled by the frame time, so speed 90 turns the wheels 90 degrees a second.
+                bikeTyres[i].Rotate(Vector3.right, wheelRotationSpeed * Time.deltaTime);
                   }    
     }     
 }

@@ -446,9 +446,9 @@ public class PlayerControllerMove :  CharacterMainClass
             {
                     if (animalRayHit.collider.gameObject.tag == "FrontDieObstacles")
                     {
-                        // With the shield on, the obstacle is ignored for good instead of killing
-                        // the player.
-                        if (isInvisibleMode) //Invisible mode is used when Sheild powerup is active
+                        // With the shield on, or while leaving the bike, the obstacle is ignored for
+                        // good instead of killing the player.
+                        if (isInvisibleMode || BikeToManColiderControlMode) //Invisible mode is used when Sheild powerup is active
                             Physics.IgnoreCollision(animalRayHit.collider, GetComponent<Collider>());
                         else if (!PlayerManager.Instance.isDead && !PlayerManager.Instance.isBikemode)
                         {
@@ -1755,8 +1755,8 @@ public class PlayerControllerMove :  CharacterMainClass
     }
 
     /// <summary>
-    /// After a normal revive the player is immune for 3 seconds. The tutorial skips this and clears
-    /// its revive flag instead.
+    /// After a normal revive the player is immune for 3 seconds. The tutorial skips this, clears
+    /// its revive flag and puts the player back on the normal layer instead.
     /// </summary>
     IEnumerator StartRunning()
     {
@@ -1764,6 +1764,7 @@ public class PlayerControllerMove :  CharacterMainClass
         if (Singleton.Instance.tutorialReviveNPlayValue == 1)
         {
             Singleton.Instance.tutorialReviveNPlayValue = 0;
+            gameObject.layer = 8;
         }
         else
         {

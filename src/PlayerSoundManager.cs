@@ -435,6 +435,7 @@ audioSource.volume = (PlayerPrefs.GetFloat("soundVolume")) - 0.2f;
 
 	public void GirlDrunkSoundDisable()
 	{
+		StopCoroutine("GirlDrunkSoundEnableNOW");
 		// Stop halts the whole source, not only the laugh clip.
 		audioSource.clip = ladyDrunkLaughSound;
 		audioSource.Stop();
@@ -457,6 +458,7 @@ audioSource.volume = (PlayerPrefs.GetFloat("soundVolume")) - 0.2f;
 	
 	public void BoyDrunkSoundDisable()
 	{
+		StopCoroutine("BoyDrunkSoundEnableNOW");
 		audioSource.clip = boyDrunkLaughSound;
 		audioSource.Stop();
 	}

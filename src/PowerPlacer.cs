@@ -200,8 +200,12 @@ public class PowerPlacer : MonoBehaviour
 			}
 
 			// GetPowerUp returns null when the pool has no inactive item, so that slot is skipped.
+			// Each pick is activated at once, so a later pick of the same type takes another one.
 			if(selectedPower!=null)
+			{
 				selectedPowers.Add(selectedPower);
+				selectedPower.SetActive(true);
+			}
 		}
       
 		for (int i=0; i<selectedPowers.Count; i++) 

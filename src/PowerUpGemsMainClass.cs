@@ -14,6 +14,7 @@ public class PowerUpGemsMainClass : MonoBehaviour
 		StopCoroutine ("Disable");
 		StartCoroutine ("Disable");
         gemsParticleEffect.SetActive(false);
+        gemsParent.SetActive(true);
     }
 
 

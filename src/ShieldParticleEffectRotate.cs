@@ -13,9 +13,8 @@ public class ShieldParticleEffectRotate : MonoBehaviour
     IEnumerator UpdateRayCast()
 	{
 		while (true) {
-			// Uses maximumDeltaTime, a constant, so spin per frame is fixed and varies with frame
-			// rate.
-			transform.Rotate (Vector3.up, wheelRotationSpeed * Time.maximumDeltaTime);
+			// Scaled by the frame time, so the spin is wheelRotationSpeed degrees a second.
+			transform.Rotate (Vector3.up, wheelRotationSpeed * Time.deltaTime);
 			yield return 0;
 		}
 	}

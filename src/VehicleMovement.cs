@@ -18,6 +18,7 @@ public class VehicleMovement : ObstacleMainClass
 	bool shouldStartMovement;
 	bool shouldStartSlowMovement;
 	float movementSpeed;
+	float startMaxMovementSpeed;
 
 	public GameObject[] truckBody;
 	public Animation animalAnimation;
@@ -28,6 +29,12 @@ public class VehicleMovement : ObstacleMainClass
 	
 	public BoxCollider ChildCollider;
 	public float rayDetection;
+
+	void Awake()
+	{
+		startMaxMovementSpeed = maxMovementSpeed;
+	}
+
    /// <summary>
    /// Pooled objects are re-enabled, so every flag and the speed are reset here before the update
    /// loop starts.
@@ -44,6 +51,7 @@ public class VehicleMovement : ObstacleMainClass
 		shouldStartSlowMovement = false;
 		shouldStopVehicle = false;
 		StartCoroutine("UpdateVehicle");
+		maxMovementSpeed = startMaxMovementSpeed;
 		movementSpeed = maxMovementSpeed;
 
 		// Assumes truckBody holds at least two entries; both are hidden, then one is shown at
@@ -107,7 +115,7 @@ public class VehicleMovement : ObstacleMainClass
 
 	/// <summary>
 	/// Stops all movement for good on this activation: maxMovementSpeed is zeroed, so it stays 0
-	/// until the prefab value is restored elsewhere.
+	/// until OnEnable restores the value it had at Awake.
 	/// </summary>
 	public void isAnimalDead()
 	{

@@ -57,12 +57,25 @@ public class RunJobs
 		Until (() => !run.isBikemode);
 	}
 
+	[Fact] // 8
+	public void LeavingTheSkatesJustBeforeAnObstacleSparesThePlayer ()
+	{
+		PlayerManager run = Run (false);
+		Until (() => At (run).z > 880);  // on the skates, the cone at 900 ahead
+		Assert.True (run.isBikemode);
+		Do ("key M", "wait 1");  // off them by the debug key: the moment after it is safe
+		Assert.False (run.isDead);
+		Assert.True (At (run).z > 920);
+	}
+
 	[Fact] // 9
 	public void APowerUpPlacedOnTheTrackIsPickedUp ()
 	{
 		PlayerManager run = Run (false);
-		GameObject power = PowerUpManager.Instance.powerUpHolder.Cast<Transform> ().Select (t => t.gameObject)
-			.Where (o => o.activeSelf).OrderBy (o => o.transform.position.z).First ();
+		GameObject[] placed = PowerUpManager.Instance.powerUpHolder.Cast<Transform> ().Select (t => t.gameObject)
+			.Where (o => o.activeSelf).OrderBy (o => o.transform.position.z).ToArray ();
+		Assert.Equal (2, placed.Count (o => o.transform.position.z < 800));  // the first track piece's two, both shields
+		GameObject power = placed[0];
 		Assert.Equal ("Shield(Clone)", power.name);
 		Assert.Equal (4.13f, power.transform.position.x, 2);  // moved onto a lane
 		Do ("key RightArrow");
@@ -109,6 +122,18 @@ public class RunJobs
 		float z = At (run).z;
 		Do ("wait 5");
 		Assert.True (At (run).z > z + 100);
+	}
+
+	[Fact] // 12
+	public void InTheTutorialACrashRevivesAtOnceAndACarStillKills ()
+	{
+		PlayerManager run = Run ();
+		Find ("TutorialEnd").SetActive (false);  // the tutorial goes on past its prompts
+		Until (() => run.isDead);  // the first obstacle after the skates
+		Until (() => !run.isDead, 5);  // back before the last prompt, with no popup
+		Do ("key LeftArrow");
+		Until (() => run.isDead);  // the car parked in the left lane
+		Assert.InRange (At (run).z, 1400, 1600);
 	}
 
 	[Fact] // 13
