@@ -23,6 +23,7 @@ public string _msg;
         } else {
             internetConnection = false;
         }
+        googleCheck.Dispose();
         UnityEngine.Debug.LogError("check inter net connection....." + internetConnection);
         if (internetConnection) {
             go.SendMessage(method);

@@ -13,9 +13,10 @@ private String backgroundColor = "#DD000000";
 private int userAge = -1;
 private String userGender;
 private bool permissionRequestEnabled = false;
-public ZaprInterstitialAdPlugin(){
+void Awake(){
 	AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 	activityContext = jc.GetStatic<AndroidJavaObject>("currentActivity");
+	jc.Dispose();
 	zaprInterstitialPlugin = new AndroidJavaObject("com.redbricklane.zapr.unity.banner.ZaprInterstitialPlugin");
 }
 /// <summary>

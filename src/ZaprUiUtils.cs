@@ -2,9 +2,10 @@ using UnityEngine;
 public class ZaprUiUtils : MonoBehaviour {
 private AndroidJavaObject activityContext = null;
 private AndroidJavaObject zaprUiUtils = null;
-public ZaprUiUtils(){
+void Awake(){
 	AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 	activityContext = jc.GetStatic<AndroidJavaObject>("currentActivity");
+	jc.Dispose();
 	zaprUiUtils = new AndroidJavaObject("com.redbricklane.zapr.basesdk.ZaprUiUtils");
 }
 public void updateUi(){

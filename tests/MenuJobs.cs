@@ -115,10 +115,20 @@ public class MenuJobs
 	{
 		Menu ();
 		Assert.Contains ("HandleAction Complete", Do ("click Testing.LoadAd", "click Testing.ShowAd", "wait 0.1"));
+		// A video watched to the end is rewarded, not cancelled by its close.
+		string google = Do ("click Testing.LoadAd 0", "wait 0.1", "click Testing.ShowAd 0", "wait 0.1");
+		Assert.Contains ("HandleAction Complete", google);
+		Assert.DoesNotContain ("HandleAction Cancelled", google);
 		Assert.Contains ("HandleAction True", Do ("click Testing.LoadIntAd 0", "wait 0.1", "click Testing.ShowIntAd 0", "wait 0.1"));
-		// A shown ad reports to its caller once, not again when the next one loads.
+		// A shown ad reports to its caller once, as shown, not again when the next one loads.
 		string facebook = Do ("click Testing.LoadIntAd 1", "wait 0.1", "click Testing.ShowIntAd 1", "wait 0.1", "click Testing.LoadIntAd 1", "wait 0.1");
 		Assert.Single (System.Text.RegularExpressions.Regex.Matches (facebook, "HandleAction"));
+		Assert.Contains ("HandleAction True", facebook);
+		// Offline, with no ad ready: one report that none was shown, none when the load it starts fails.
+		Menu ("none");
+		string offline = Do ("click Testing.ShowIntAd 0", "wait 0.1");
+		Assert.Single (System.Text.RegularExpressions.Regex.Matches (offline, "HandleAction"));
+		Assert.Contains ("HandleAction False", offline);
 	}
 
 	[Fact] // 22

@@ -48,6 +48,7 @@ namespace MM {
                 // A second copy that arrives with a scene is removed at once. This keeps a single
                 // set of message handlers and notification calls.
                 DestroyImmediate(gameObject);
+                return;
             }
 
             // Time.time is in seconds since launch. Pause and quit subtract it from their own
@@ -91,14 +92,15 @@ namespace MM {
                 parameter.Add("MaxGameSession", Mathf.RoundToInt(aliveTime).ToString() + " Seconds");
                 MM.AnalyticsManager.Instance.AddFlurryEvent("Play", parameter);
 
-                // The key is removed after logging. Until Awake stores it again, GetFloat returns
-                // its default of 0.
+                // The key is removed after logging. Until resume or Awake stores it again, GetFloat
+                // returns its default of 0.
                 PlayerPrefs.DeleteKey("RealtimeSinceStartup");
                 EnableNotification();
             } else {
                 // On resume, reminders are cancelled, so they are only pending while the app is in
-                // the background.
+                // the background, and the next session starts now.
                 DisableNotification();
+                PlayerPrefs.SetFloat("RealtimeSinceStartup", Time.time);
             }
         }
 

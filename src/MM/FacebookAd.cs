@@ -113,7 +113,7 @@ namespace MM {
         private void InterstitialAdWillLogImpressionHandler() {
             isLoaded = false;
             if (interstitialcallbackHandler != null) {
-                interstitialcallbackHandler(false);
+                interstitialcallbackHandler(true);
             }
         }
 

@@ -85,7 +85,8 @@ namespace MM {
                 Admob.Instance().showInterstitial();
             } else {
                 if (interstitialcallbackHandler != null) {
-                    interstitialcallbackHandler(true);
+                    interstitialcallbackHandler(false);
+                    interstitialcallbackHandler = null;
                 }
                 Admob.Instance().loadInterstitial();
             }
@@ -114,7 +115,7 @@ namespace MM {
 
         /// <summary>
         /// Load and open events are ignored. Close and every event not listed reach the stored
-        /// callback.
+        /// callback, once: its first report clears it.
         /// </summary>
         void InterstitialEventHandler(string eventName, string msg) {
             switch (eventName) {
@@ -125,11 +126,13 @@ namespace MM {
                 case "onAdClosed":
                     if (interstitialcallbackHandler != null) {
                         interstitialcallbackHandler(true);
+                        interstitialcallbackHandler = null;
                     }
                     break;
                 default:
                     if (interstitialcallbackHandler != null) {
                         interstitialcallbackHandler(true);
+                        interstitialcallbackHandler = null;
                     }
                     break;
             }
@@ -144,10 +147,11 @@ namespace MM {
                 case "onRewardedVideoStarted":
                     break;
                 // The coin count is always 0 here, so the caller decides the reward amount.
-                // Closing a video reports Cancelled.
+                // Closing a video before its reward reports Cancelled.
                 case "onRewarded":
                     if (mVideoRewardCallback != null) {
                         mVideoRewardCallback(AdManager.VideoResult.Complete, 0);
+                        mVideoRewardCallback = null;
                     }
                     break;
                 case "onAdClosed":

@@ -59,7 +59,10 @@ namespace MM {
         }
 
         void OnDestroy() {
-            greedyGameAgent.removeFloatUnit(floatUnit);
+            // A partner build's Awake switched the object off without an agent: nothing to remove.
+            if (greedyGameAgent != null) {
+                greedyGameAgent.removeFloatUnit(floatUnit);
+            }
         }
     }
 

@@ -1,5 +1,6 @@
 // Stand-in for the AdMob plug-in (admob.Admob): no ad network, no banner. A load makes an ad ready
-// and reports "onAdLoaded" on the next frame; showing a ready ad uses it up and reports, on the
+// and reports "onAdLoaded" on the next frame (offline, an interstitial load reports
+// "onAdFailedToLoad" instead); showing a ready ad uses it up and reports, on the
 // next frame, it opened and closed, a rewarded video rewarded first, as the SDK reports later.
 using UnityEngine;
 
@@ -34,10 +35,11 @@ namespace admob
 
 		public void loadInterstitial()
 		{
+			bool online = Application.internetReachability != NetworkReachability.NotReachable;
 			EngineHost.Post(() =>
 			{
-				interstitialReady = true;
-				Raise(interstitialEventHandler, "onAdLoaded");
+				interstitialReady = online;
+				Raise(interstitialEventHandler, online ? "onAdLoaded" : "onAdFailedToLoad");
 			});
 		}
 

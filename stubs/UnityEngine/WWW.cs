@@ -2,7 +2,7 @@
 // nothing is sent over the network.
 namespace UnityEngine
 {
-	public class WWW
+	public class WWW : System.IDisposable
 	{
 		readonly int frame;
 		readonly bool reachable;
@@ -15,6 +15,8 @@ namespace UnityEngine
 
 		public bool isDone { get { return EngineHost.frameCount > frame; } }
 		public string error { get { return !isDone || reachable ? null : "no internet"; } }
+
+		public void Dispose() { }
 
 		public static string EscapeURL(string s) { return System.Net.WebUtility.UrlEncode(s); }
 	}

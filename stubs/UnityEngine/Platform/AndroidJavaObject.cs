@@ -9,7 +9,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public class AndroidJavaObject
+	public class AndroidJavaObject : IDisposable
 	{
 		static readonly Dictionary<string, Type> javaClasses = new Dictionary<string, Type>
 		{
@@ -38,6 +38,7 @@ namespace UnityEngine
 		public T Call<T>(string methodName, params object[] args) { return Wrap<T>(Invoke(methodName, args)); }
 		public T CallStatic<T>(string methodName, params object[] args) { return Wrap<T>(Invoke(methodName, args)); }
 		public T GetStatic<T>(string fieldName) { return type == null ? default(T) : Wrap<T>(type.GetField(fieldName).GetValue(null)); }
+		public void Dispose() { }
 
 		object Invoke(string methodName, object[] args)
 		{
