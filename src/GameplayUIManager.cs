@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using MiniJSON;
 using MM;
 using static MMConstants;
@@ -92,7 +93,7 @@ public class GameplayUIManager : MonoBehaviour
             this.gameManager.playerDetailsDict["OpenedAppForFirstTime"] =
                 this.checkInstalledAppForFirstTime.ToString();
             this.gameManager.playerDetailsDict["OldDate"] =
-                DateTime.Now.ToString();
+                DateTime.Now.ToString(CultureInfo.InvariantCulture);
             string jsondata =
                 Json.Serialize(this.gameManager.playerDetailsDict);
             // This save runs before OldDate is read below, so DateTime.Parse always finds a value
@@ -104,9 +105,10 @@ public class GameplayUIManager : MonoBehaviour
         this.currentDate = DateTime.Now;
         string playerOldDate =
             (string) this.gameManager.playerDetailsDict["OldDate"];
-        // DateTime.Parse reads the string written by DateTime.Now.ToString(), so both sides depend
-        // on the device's current culture.
-        DateTime oldDateTime = DateTime.Parse(playerOldDate);
+        // OldDate is written and read in the invariant culture, so a change of the device's
+        // language or region does not change how it reads.
+        DateTime oldDateTime =
+            DateTime.Parse(playerOldDate, CultureInfo.InvariantCulture);
         TimeSpan timeSpan = this.currentDate - oldDateTime;
         IDictionary dailyAchievementDictionary =
             (IDictionary) this.gameManager.playerDetailsDict[
@@ -119,13 +121,15 @@ public class GameplayUIManager : MonoBehaviour
         // is cleared and later enables leave DayCount as it is.
         if (Singleton.Instance.fifteenDaysCompleted)
         {
-            // The streak advances only when 24 to 48 minutes, inclusive, have passed since
-            // OldDate. Any other gap resets it to 0. For example, 30 minutes moves DayCount from 4
-            // to 5.
-            if (timeSpan.TotalMinutes >= 24.0 &&
-                timeSpan.TotalMinutes <= 48.0)
+            // The streak advances only when 24 to 48 hours, inclusive, have passed since
+            // OldDate, which then moves to now. A longer gap resets it to 0; a shorter one leaves
+            // it. For example, a day moves DayCount from 4 to 5.
+            if (timeSpan.TotalHours >= 24.0 &&
+                timeSpan.TotalHours <= 48.0)
             {
                 this.dayCount++;
+                this.gameManager.playerDetailsDict["OldDate"] =
+                    this.currentDate.ToString(CultureInfo.InvariantCulture);
                 Debug.Log("dayCount " + this.dayCount);
                 // Each milestone (5, 10, 15) pays out only while its Achievements flag is "0".
                 // Setting the flag to "1" before saving stops a repeat reward.
@@ -224,11 +228,13 @@ public class GameplayUIManager : MonoBehaviour
                     Singleton.Instance.fifteenDaysCompleted = false;
                 }
             }
-            else
+            else if (timeSpan.TotalHours > 48.0)
             {
-                // If the gap falls outside the window the streak restarts from zero. OldDate
-                // itself is not changed here.
+                // If the gap is longer than the window the streak restarts from zero, counted
+                // from now.
                 this.dayCount = 0;
+                this.gameManager.playerDetailsDict["OldDate"] =
+                    this.currentDate.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -308,8 +314,8 @@ public class GameplayUIManager : MonoBehaviour
             if (SocialAll.Instance.IsAppInstalled(
                 MMBuildConfig.ErosnowScheme))
             {
-                // Coins are kept as a string. For example, "250" becomes "10250". Only the
-                // in-memory dictionary is changed here, and nothing is saved in this method.
+                // Coins are kept as a string. For example, "250" becomes "10250". The total is
+                // saved at once, as the flag below is.
                 int num =
                     int.Parse(Singleton.Instance.playerDetailsDict["Coins"]
                         .ToString());
@@ -317,6 +323,8 @@ public class GameplayUIManager : MonoBehaviour
                 num += 10000;
                 Singleton.Instance.playerDetailsDict["Coins"] =
                     num.ToString();
+                DatabaseManager.Instance.SaveData("PlayerGameDetails",
+                    Json.Serialize(Singleton.Instance.playerDetailsDict));
                 Debug.Log("_coins " + num);
                 // Marking the flag "true" stops the 10000 coin bonus from being granted again on
                 // later starts.
@@ -1054,8 +1062,8 @@ public class GameplayUIManager : MonoBehaviour
 
     /// <summary>
     /// The store opens only when online; offline the no-internet message shows. In every case the
-    /// popup closes and the game moves into the pause menu; timeScale stays 0 from the prompt, so
-    /// the pause check there finds nothing to do.
+    /// popup closes, its RateUsController resuming the game it paused, and the game moves into the
+    /// pause menu.
     /// </summary>
     public void RateUsClicked()
     {

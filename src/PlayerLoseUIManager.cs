@@ -321,9 +321,12 @@ public class PlayerLoseUIManager : MonoBehaviour
         }
 
         // LoadScene takes effect at the end of the frame, so the code below it still runs in this
-        // frame. When testFromWhichScreen is 1, a second load of the scene named by
-        // Application.loadedLevelName is queued as well.
-        SceneManager.LoadScene("MunnaMichael_Game");
+        // frame. The level being played is loaded once: here, or below when testFromWhichScreen
+        // is 1.
+        if (MainMenuUIManager.Instance.testFromWhichScreen != 1)
+        {
+            SceneManager.LoadScene(Application.loadedLevelName);
+        }
         MainMenuUIManager.Instance.ShouldCountDown = true;
         if (MainMenuUIManager.Instance.testFromWhichScreen == 1)
         {
@@ -430,19 +433,20 @@ public class PlayerLoseUIManager : MonoBehaviour
 
     public void ReviveAndPlayYes()
     {
-        camControllerBlur.GetComponent<BlurEffect>().enabled = false;
-
-        //disable UI Hidden Image
-        GameplayUIManager.Instance.hideUIImage.SetActive(false);
-        Time.timeScale = 1f;
         int totalCoins = int.Parse((string)gameManager.playerDetailsDict["Coins"]);
         int coinCost = GameplayUIManager.Instance.CoinCost();
         Debug.Log("_total_coin" + totalCoins);
         Debug.Log("_coin_cost" + coinCost);
-        // The revive is only paid when the player can afford it. Otherwise the low-coin popup
-        // opens and isFromRevive marks where it came from.
+        // The revive is only paid when the player can afford it, and only then is the game
+        // unpaused and the blur and the hiding image removed. Otherwise the low-coin popup opens
+        // and isFromRevive marks where it came from.
         if (totalCoins >= coinCost)
         {
+            camControllerBlur.GetComponent<BlurEffect>().enabled = false;
+
+            //disable UI Hidden Image
+            GameplayUIManager.Instance.hideUIImage.SetActive(false);
+            Time.timeScale = 1f;
             totalCoins -= coinCost;
             PlayerControllerMove.Instance.reviveNPlayCount++;
             gameManager.playerDetailsDict["Coins"] = totalCoins.ToString();
@@ -575,8 +579,7 @@ public class PlayerLoseUIManager : MonoBehaviour
 
     public void UpdateGemsInDict()
     {
-        // This stores the coin count under the gems key.
-        Singleton.Instance.playerDetailsDict["GemsCollected"] = playerCurrentCoinCount.ToString();
+        Singleton.Instance.playerDetailsDict["GemsCollected"] = playerCurrentGemsCount.ToString();
         string json = MiniJSON.Json.Serialize(Singleton.Instance.playerDetailsDict);
         DatabaseManager.Instance.SaveData("PlayerGameDetails", json);
         UpdateCoinsInUI();

@@ -54,8 +54,8 @@ public class PlayerManager : MonoBehaviour
 
     public int coinCount;
     /// <summary>
-    /// Coins of coinCount already banked (a checkpoint's, after a game over); a game over banks
-    /// the rest.
+    /// Coins of coinCount already banked (a checkpoint's, after a game over); a game over or the
+    /// results screen banks the rest.
     /// </summary>
     public int bankedCoins;
     public int Gems;
@@ -182,8 +182,8 @@ public class PlayerManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Game over: the coins to bank, those not banked yet. This run's checkpoint then holds banked
-    /// coins only, so a run loaded from it does not bank them again.
+    /// Game over or results: the coins to bank, those not banked yet. This run's checkpoint then
+    /// holds banked coins only, so a run loaded from it does not bank them again.
     /// </summary>
     public int BankCoins()
     {

@@ -75,9 +75,9 @@ public class PlayerWinUIManager : MonoBehaviour {
         accuracyText.text = accuracyValue.ToString() + "%";
       }
 
-    // This runs on every OnEnable, so showing the screen again adds the same run's coins a second
-    // time.
-    playerCurrentCoinCount += PlayerManager.Instance.coinCount;
+    // This runs on every OnEnable; only the run's coins not banked yet are added, so showing the
+    // screen again does not add them a second time.
+    playerCurrentCoinCount += PlayerManager.Instance.BankCoins();
     gameManager.playerDetailsDict["Coins"] = playerCurrentCoinCount.ToString();
 
     string serializedPlayerDetails = MiniJSON.Json.Serialize(gameManager.playerDetailsDict);

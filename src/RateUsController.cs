@@ -5,24 +5,27 @@ using UnityEngine;
 /// </summary>
 public class RateUsController : MonoBehaviour
 {
+	bool pausedGame;
 
 	void OnEnable ()
 	{
 
-		// The checks on timeScale keep this from pausing a game that is already paused, and keep
-		// it from resuming one it never paused.
+		// The check on timeScale keeps this from pausing a game that is already paused, and
+		// pausedGame keeps it from resuming one it never paused.
 		if (Time.timeScale > 0f) {
 			PlayerManager.Instance.Pause (true); //pass true
 			Time.timeScale = 0f;
+			pausedGame = true;
 		}
 
 	}
 
 	public void OnDisable ()
 	{
-		if (Time.timeScale == 0f) {
+		if (pausedGame && Time.timeScale == 0f) {
 			Time.timeScale = 1f;
 			PlayerManager.Instance.Resume ();
 		}
+		pausedGame = false;
 	}
 }

@@ -101,8 +101,8 @@ SoundManeger.Instance.BackButtonPressed();
 
     if(PlayerPrefs.GetString ("IsSoundEnabled") == "true") {
       PlayerPrefs.SetString("IsSoundEnabled","false");
-      // AudioListener.volume is global, so this silences all audio, music included, until it is
-      // set back to 1.
+      // AudioListener.volume is global, so this silences every source that does not ignore it,
+      // until it is set back to 1; the music's source ignores it (SoundManeger) and plays on.
       AudioListener.volume = 0f;
       sfxOnImage.SetActive(false);
       sfxOffImage.SetActive(true);

@@ -242,8 +242,8 @@ public class SettingsUIManager : MonoBehaviour
         if (PlayerPrefs.GetString("IsSoundEnabled") == "true")
         {
             PlayerPrefs.SetString("IsSoundEnabled", "false");
-            // AudioListener.volume is global, so this silences every audio source, music included,
-            // not only effects.
+            // AudioListener.volume is global, so this silences every audio source that does not
+            // ignore it; the music's source ignores it (SoundManeger) and plays on.
             AudioListener.volume = 0;
             sfxOnImage.SetActive(false);
             sfxOffImage.SetActive(true);
@@ -332,6 +332,7 @@ public class SettingsUIManager : MonoBehaviour
     }
     public void CloseButtonClicked()
     {
+        UpdateTutorialStatus();
         if (Application.loadedLevelName == "MainMenu")
         {
             MainMenuUIManager.Instance.settings.SetActive(false);
@@ -344,8 +345,7 @@ public class SettingsUIManager : MonoBehaviour
     }
     public void BackButtonClicked()
     {
-        // Saves before leaving, so tutorial toggles made on this screen persist only when leaving
-        // through Back.
+        // Saves before leaving, as Close does, so tutorial toggles made on this screen persist.
         UpdateTutorialStatus();
         mainMenu.SetActive(true);
         SoundManeger.Instance.BackButtonPressed();

@@ -49,6 +49,9 @@ public class MenuJobs
 		Do ("click SettingsUIManager.ChangeMusicType 2");
 		Assert.Equal (0.77254903f, Object ("Music2").GetComponent<UnityEngine.UI.Text> ().color.g);
 		Assert.Equal (1f, Object ("Music1").GetComponent<UnityEngine.UI.Text> ().color.g);
+		Do ("click SettingsUIManager.TutorialButtonClicked", "click SettingsUIManager.CloseButtonClicked", "click MainMenuUIManager.SettingsButtonClicked");
+		Assert.Equal ("0", Saved["TutorialStatus"]);  // the toggle is kept when leaving by Close
+		Assert.Equal (0, Singleton.Instance.tutorialStatusValue);
 		Give ("Coins", "700");
 		Do ("click SettingsUIManager.RestData", "wait 1.5");
 		Assert.False (PlayerPrefs.HasKey ("IsSoundEnabled"));

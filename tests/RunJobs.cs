@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Globalization;
 using System.Linq;
 using Xunit;
 using UnityEngine;
@@ -119,6 +120,9 @@ public class RunJobs
 		run.coinCount = 12;
 		Give ("Coins", "100");
 		Do ("click PlayerLoseUIManager.ReviveAndPlayNo", "wait 1");
+		object gems = Saved["GemsCollected"];
+		Do ("click PlayerLoseUIManager.UpdateGemsInDict");
+		Assert.Equal (gems, Saved["GemsCollected"]);
 		int score = (int)System.Math.Ceiling (run.score);
 		Assert.True (score > 500);
 		Assert.Equal (score.ToString (), Saved["HighScore"]);
@@ -172,11 +176,14 @@ public class RunJobs
 	{
 		Menu ();
 		Give ("OpenedAppForFirstTime", "2");
-		Give ("OldDate", System.DateTime.Now.AddMinutes (-30).ToString ());
+		Give ("OldDate", System.DateTime.Now.AddDays (-1).ToString (CultureInfo.InvariantCulture));
 		((IDictionary)Singleton.Instance.playerDetailsDict["DailyAchievementCheck"])["DayCount"] = "4";
 		((IDictionary)Singleton.Instance.playerDetailsDict["RateUsCheck"])["RateUsCount"] = "9";
 		Give ("MultiplierValue", "3");
+		CultureInfo region = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo ("th-TH");  // the device's region changed since the date was kept
 		Do ("click MainMenuUIManager.PlayButtonClicked", "wait 2");
+		CultureInfo.CurrentCulture = region;
 		Assert.Equal ("5", ((IDictionary)Saved["DailyAchievementCheck"])["DayCount"]);
 		Assert.Equal ("1", ((IDictionary)Saved["Achievements"])["FiveDays"]);
 		Assert.Equal ("4", Saved["MultiplierValue"]);
@@ -188,6 +195,8 @@ public class RunJobs
 		Assert.Equal ("1", Saved["RateUsStatus"]);
 		Assert.True (int.Parse (Shown ("Score")) > 0);  // closing the prompt lets the run go on
 		Assert.Contains ("Played game for 5 days", Shown ("Achievement"));
+		Do ("click GameplayUIManager.HomeButton", "wait 3", "click MainMenuUIManager.PlayButtonClicked", "wait 2");
+		Assert.Equal ("5", ((IDictionary)Saved["DailyAchievementCheck"])["DayCount"]);  // the same day again: the streak holds
 	}
 
 	[Fact] // 17
@@ -215,6 +224,9 @@ public class RunJobs
 		Find ("ResultsScreen").SetActive (true);
 		Assert.Equal (run.coinCount.ToString (), Shown ("ResultCoins"));
 		Assert.Equal ("0%", Shown ("ResultAccuracy"));
+		Assert.Equal ((100 + run.coinCount).ToString (), Saved["Coins"]);
+		Find ("ResultsScreen").SetActive (false);
+		Find ("ResultsScreen").SetActive (true);  // shown again for the same run
 		Assert.Equal ((100 + run.coinCount).ToString (), Saved["Coins"]);
 	}
 
