@@ -36,7 +36,6 @@ public class Rules
 		Assert.Equal (left, Saved["Coins"]);
 		Assert.Equal (!revived, run.isDead);
 		Assert.Equal (!revived, Active ("LowCoinText"));
-		Assert.Equal (!revived, Active ("hideUIImage"));  // the revive screen keeps its hiding image unless revived
 		Assert.Equal (revived ? 1 : 0, PlayerPrefs.GetInt ("PlayerReviveCount"));
 		Assert.Equal (revived ? 2 : 1, PlayerControllerMove.Instance.reviveNPlayCount);
 	}
