@@ -127,6 +127,10 @@ public class MenuJobs
 		string facebook = Do ("click Testing.LoadIntAd 1", "wait 0.1", "click Testing.ShowIntAd 1", "wait 0.1", "click Testing.LoadIntAd 1", "wait 0.1");
 		Assert.Single (System.Text.RegularExpressions.Regex.Matches (facebook, "HandleAction"));
 		Assert.Contains ("HandleAction True", facebook);
+		// Shown with nothing loaded: one report that none was shown, none when the load it starts completes.
+		string unloaded = Do ("click Testing.ShowIntAd 1", "wait 0.1", "click Testing.ShowIntAd 1", "wait 0.1");
+		Assert.Equal (2, System.Text.RegularExpressions.Regex.Matches (unloaded, "HandleAction").Count);
+		Assert.EndsWith ("HandleAction False", unloaded.Trim ());
 		// Offline, with no ad ready: one report that none was shown, none when the load it starts fails.
 		Menu ("none");
 		string offline = Do ("click Testing.ShowIntAd 0", "wait 0.1");
