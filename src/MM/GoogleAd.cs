@@ -80,13 +80,19 @@ namespace MM {
         /// </summary>
         /// <param name="callback">Callback : <code>callback(bool status)</code></param>
         public void ShowInterstitialAd(Action<bool> callback) {
-            interstitialcallbackHandler = callback;
+            // Stored so the events below can report to the caller, once: the first report clears
+            // it, as in FacebookAd.
+            interstitialcallbackHandler = status => {
+                interstitialcallbackHandler = null;
+                if (callback != null) {
+                    callback(status);
+                }
+            };
             if (Admob.Instance().isInterstitialReady()) {
                 Admob.Instance().showInterstitial();
             } else {
                 if (interstitialcallbackHandler != null) {
                     interstitialcallbackHandler(false);
-                    interstitialcallbackHandler = null;
                 }
                 Admob.Instance().loadInterstitial();
             }
@@ -115,7 +121,7 @@ namespace MM {
 
         /// <summary>
         /// Load and open events are ignored. Close and every event not listed reach the stored
-        /// callback, once: its first report clears it.
+        /// callback.
         /// </summary>
         void InterstitialEventHandler(string eventName, string msg) {
             switch (eventName) {
@@ -126,13 +132,11 @@ namespace MM {
                 case "onAdClosed":
                     if (interstitialcallbackHandler != null) {
                         interstitialcallbackHandler(true);
-                        interstitialcallbackHandler = null;
                     }
                     break;
                 default:
                     if (interstitialcallbackHandler != null) {
                         interstitialcallbackHandler(true);
-                        interstitialcallbackHandler = null;
                     }
                     break;
             }
