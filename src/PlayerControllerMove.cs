@@ -275,30 +275,30 @@ public class PlayerControllerMove :  CharacterMainClass
 
         if (!isRagDoll)
         {
-            Transform temp = PlayerManager.Instance.playerControllerObjRef.transform;
-            Vector3 tempVector = temp.transform.position;
+            Transform player = PlayerManager.Instance.playerControllerObjRef.transform;
+            Vector3 tempVector = player.transform.position;
             Vector3 playerPos = transform.position;
             // When facing along ±X the lanes are spread along Z, so isZ is true. When facing along
             // ±Z the lanes are spread along X. Exact vector equality means a facing that is even
             // slightly off-axis matches no branch and nothing moves.
-            if (temp.transform.forward == Vector3.right)
+            if (player.transform.forward == Vector3.right)
             {
                 PlacePlayer(playerPos, true);
             }
 
-            if (temp.transform.forward == Vector3.left)
+            if (player.transform.forward == Vector3.left)
             {
                 PlacePlayer(playerPos, true);
             }
 
 
-            if (temp.transform.forward == Vector3.forward)
+            if (player.transform.forward == Vector3.forward)
             {
                 PlacePlayer(playerPos, false);
             }
 
 
-            if (temp.transform.forward == Vector3.back)
+            if (player.transform.forward == Vector3.back)
             {
                 PlacePlayer(playerPos, false);
             }
@@ -405,7 +405,7 @@ public class PlayerControllerMove :  CharacterMainClass
     {
         while (true)
         {
-            ZZPowerUpActive();
+            PollDebugKeys();
             // The magnet picks up every coin within its reach.
             if (magentCollecter.activeSelf)
                 foreach (Collider coin in Physics.OverlapSphere(magentCollecter.transform.position, 15))
@@ -565,8 +565,8 @@ public class PlayerControllerMove :  CharacterMainClass
                 GameplayUIManager.Instance.greedyFloatAd.SetActive(true);
                 // Subtracts the same multiplier that pickup added, read again from the same level.
                 // This only cancels out if bonusScoreLevel has not changed in between.
-                int val = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels).ToString());
-                PlayerManager.Instance.multiplier -= val;
+                int bonusMultiplier = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels).ToString());
+                PlayerManager.Instance.multiplier -= bonusMultiplier;
                 GameplayUIManager.Instance.MultiplierText.text = PlayerManager.Instance.multiplier.ToString() + "X";
                 BikeToManColiderControlMode = false;
                 PlayerManager.Instance.isBonusScore = false;
@@ -958,7 +958,7 @@ public class PlayerControllerMove :  CharacterMainClass
     /// Keyboard shortcuts polled every frame. They trigger power-ups, the bike and time-scale
     /// changes.
     /// </summary>
-    void ZZPowerUpActive()
+    void PollDebugKeys()
     {
         #region KEY PUSH
         if (Input.GetKeyDown(KeyCode.J))
@@ -1239,8 +1239,8 @@ public class PlayerControllerMove :  CharacterMainClass
         print("Current duration  ------------->" + currentDuration);
         minusDuration = 0;
         minusDuration = (float)(0.032 / currentDuration);
-        int valu = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels).ToString());
-        PlayerManager.Instance.multiplier += valu;
+        int bonusMultiplier = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels).ToString());
+        PlayerManager.Instance.multiplier += bonusMultiplier;
         GameplayUIManager.Instance.MultiplierText.text = PlayerManager.Instance.multiplier.ToString() + "X";
         stopTimer = false;
         PlayerManager.Instance.isBonusScore = true;
@@ -1370,9 +1370,9 @@ public class PlayerControllerMove :  CharacterMainClass
     /// true revives right away. false shows the pay-with-gems panel with its cost and hides the
     /// pause and power bar. A video ad is loaded either way.
     /// </summary>
-    void ShowNewLifePopCallback(bool arg)
+    void ShowNewLifePopCallback(bool gotNewLife)
     {
-        if(arg)
+        if(gotNewLife)
         {
             PlayerManager.Instance.playerControllerObjRef.ReviveAndPlay ();
             GameplayUIManager.Instance.GemsSaveLifeUI.SetActive(false);
@@ -2104,8 +2104,8 @@ public class PlayerControllerMove :  CharacterMainClass
                     currentDuration = gameManager.bonusScoreValue;
                     minusDuration = 0;
                     minusDuration = (float)(0.032 / currentDuration);
-                    int val = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels).ToString());
-                    PlayerManager.Instance.multiplier += val;
+                    int bonusMultiplier = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels).ToString());
+                    PlayerManager.Instance.multiplier += bonusMultiplier;
                     GameplayUIManager.Instance.MultiplierText.text = PlayerManager.Instance.multiplier.ToString() + "X";
                     stopTimer = false;
                     PlayerManager.Instance.isBonusScore = true;
@@ -2152,8 +2152,8 @@ public class PlayerControllerMove :  CharacterMainClass
                     currentDuration = gameManager.bonusScoreValue;
                     minusDuration = 0;
                     minusDuration = (float)(0.032 / currentDuration);
-                    int val = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels).ToString());
-                    PlayerManager.Instance.multiplier += val;
+                    int bonusMultiplier = int.Parse(GetClipCapacityForPowerup("BonusScore", bonusScoreLevel, "Multiplier", maximumLevels).ToString());
+                    PlayerManager.Instance.multiplier += bonusMultiplier;
                     GameplayUIManager.Instance.MultiplierText.text = PlayerManager.Instance.multiplier.ToString() + "X";
                     stopTimer = false;
                     PlayerManager.Instance.isBonusScore = true;
@@ -2178,9 +2178,9 @@ public class PlayerControllerMove :  CharacterMainClass
     /// Adds the power-up's level duration on top of the current one instead of replacing it. For
     /// example, 8 + 5 gives 13 seconds.
     /// </summary>
-    void GetSamePowerPowerUP(string powerName, Collider powerUPGameObject)
+    void GetSamePowerPowerUP(string powerName, Collider powerUpCollider)
     {
-        powerUPGameObject.GetComponent<Collider>().gameObject.SetActive(false);
+        powerUpCollider.GetComponent<Collider>().gameObject.SetActive(false);
         IDictionary powerUPDict = (IDictionary)gameManager.powerupDetailsDict[powerName];
         maximumLevels = powerUPDict.Count;
         //get the level value from playerDetailsDict
