@@ -95,11 +95,11 @@ public class PowerUpManager : MonoBehaviour
         bikeUltraModeLevel = 1;
     }
 
-	void GeneratePowerUps (GameObject fromList, List<GameObject> toAddList, int totalNumber)
+	void GeneratePowerUps (GameObject prefab, List<GameObject> toAddList, int totalNumber)
 	{
 		for(int i = 1; i <= totalNumber; i ++)
 		{
-			GameObject powerUp = Instantiate(fromList) as GameObject;
+			GameObject powerUp = Instantiate(prefab);
 			
 			toAddList.Add(powerUp);
 			powerUp.transform.parent = powerUpHolder;
