@@ -47,13 +47,13 @@ public class PowerPlacer : MonoBehaviour
 
         IDictionary powerUpgradeDetails = (IDictionary)gameManager.playerDetailsDict["Upgrades"];
 
-		foreach (Transform _temp in totalpowerSpawn) 
+		foreach (Transform spawnPoint in totalpowerSpawn) 
 		{
-			Vector3 _position1 = _temp.localPosition;
+			Vector3 localPosition = spawnPoint.localPosition;
 			// Spawn points are shifted sideways by PlacePowerupPoints each time, so x is zeroed
 			// first to stop offsets from piling up.
-			_position1.x = 0f;
-			_temp.localPosition = _position1;
+			localPosition.x = 0f;
+			spawnPoint.localPosition = localPosition;
 		}
 
 		maxpowerSpawn.Clear ();
