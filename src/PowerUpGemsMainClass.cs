@@ -25,7 +25,7 @@ public class PowerUpGemsMainClass : MonoBehaviour
 	void LateUpdate()
 	{
 		RaycastHit hit;
-		if((bool)rayPoint && Physics.Raycast(rayPoint.position,rayPoint.forward,out hit,10f,layerMask))
+		if(rayPoint && Physics.Raycast(rayPoint.position,rayPoint.forward,out hit,10f,layerMask))
 		{
 			Debug.DrawRay(transform.position,rayPoint.forward,Color.green);
 
