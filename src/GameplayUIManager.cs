@@ -135,92 +135,92 @@ public class GameplayUIManager : MonoBehaviour
                 // Setting the flag to "1" before saving stops a repeat reward.
                 if (this.dayCount == 5)
                 {
-                    IDictionary dictionary2 =
+                    IDictionary achievementsDictionary =
                         (IDictionary) this.gameManager.playerDetailsDict[
                             "Achievements"];
                     this.fiveDays =
-                        int.Parse((string) dictionary2["FiveDays"]);
+                        int.Parse((string) achievementsDictionary["FiveDays"]);
                     if (this.fiveDays == 0)
                     {
                         // The animation waits 4 seconds and then reads dayCount again. The text it
                         // picks depends on dayCount still holding this milestone at that time.
                         base.StartCoroutine("CallAchievementAnimation");
                         this.fiveDays = 1;
-                        dictionary2["FiveDays"] =
+                        achievementsDictionary["FiveDays"] =
                             this.fiveDays.ToString();
                         // The stored MultiplierValue rises by one; it is shown and saved, and
                         // PlayerManager scores the run with it.
-                        int num3 =
+                        int multiplierValue =
                             int.Parse(
                                 (string) this.gameManager.playerDetailsDict[
                                     "MultiplierValue"]);
-                        num3++;
+                        multiplierValue++;
                         this.gameManager.playerDetailsDict["MultiplierValue"] =
-                            num3.ToString();
+                            multiplierValue.ToString();
                         GameplayUIManager.Instance.MultiplierText.text =
-                            num3.ToString() + "X";
-                        string jsondata3 =
+                            multiplierValue.ToString() + "X";
+                        string jsondata =
                             Json.Serialize(
                                 this.gameManager.playerDetailsDict);
                         DatabaseManager.Instance.SaveData("PlayerGameDetails",
-                            jsondata3);
+                            jsondata);
                     }
                 }
                 else if (this.dayCount == 10)
                 {
-                    IDictionary dictionary3 =
+                    IDictionary achievementsDictionary =
                         (IDictionary) this.gameManager.playerDetailsDict[
                             "Achievements"];
                     this.tenDays =
-                        int.Parse((string) dictionary3["TenDays"]);
+                        int.Parse((string) achievementsDictionary["TenDays"]);
                     if (this.tenDays == 0)
                     {
                         base.StartCoroutine("CallAchievementAnimation");
                         this.tenDays = 1;
-                        dictionary3["TenDays"] = this.tenDays.ToString();
-                        int num4 =
+                        achievementsDictionary["TenDays"] = this.tenDays.ToString();
+                        int multiplierValue =
                             int.Parse(
                                 (string) this.gameManager.playerDetailsDict[
                                     "MultiplierValue"]);
-                        num4++;
+                        multiplierValue++;
                         this.gameManager.playerDetailsDict["MultiplierValue"] =
-                            num4.ToString();
+                            multiplierValue.ToString();
                         GameplayUIManager.Instance.MultiplierText.text =
-                            num4.ToString() + "X";
-                        string jsondata4 =
+                            multiplierValue.ToString() + "X";
+                        string jsondata =
                             Json.Serialize(
                                 this.gameManager.playerDetailsDict);
                         DatabaseManager.Instance.SaveData("PlayerGameDetails",
-                            jsondata4);
+                            jsondata);
                     }
                 }
                 else if (this.dayCount == 15)
                 {
-                    IDictionary dictionary4 =
+                    IDictionary achievementsDictionary =
                         (IDictionary) this.gameManager.playerDetailsDict[
                             "Achievements"];
                     this.fifteenDays =
-                        int.Parse((string) dictionary4["FifteenDays"]);
+                        int.Parse((string) achievementsDictionary["FifteenDays"]);
                     if (this.fifteenDays == 0)
                     {
                         base.StartCoroutine("CallAchievementAnimation");
                         this.fifteenDays = 1;
-                        dictionary4["FifteenDays"] =
+                        achievementsDictionary["FifteenDays"] =
                             this.fifteenDays.ToString();
-                        int num5 =
+                        int multiplierValue =
                             int.Parse(
                                 (string) this.gameManager.playerDetailsDict[
                                     "MultiplierValue"]);
-                        num5++;
+                        multiplierValue++;
                         this.gameManager.playerDetailsDict["MultiplierValue"] =
-                            num5.ToString();
+                            multiplierValue.ToString();
                         GameplayUIManager.Instance.MultiplierText.text =
-                            num5.ToString() + "X";
-                        string jsondata5 =
+                            multiplierValue.ToString() + "X";
+                        string jsondata =
                             Json.Serialize(
                                 this.gameManager.playerDetailsDict);
                         DatabaseManager.Instance.SaveData("PlayerGameDetails",
-                            jsondata5);
+                            jsondata);
                     }
 
                     // The flag is cleared on reaching day 15 even when the FifteenDays reward was
@@ -240,9 +240,9 @@ public class GameplayUIManager : MonoBehaviour
 
         dailyAchievementDictionary["DayCount"] =
             this.dayCount.ToString();
-        string jsondata2 =
+        string playerDetailsJson =
             Json.Serialize(this.gameManager.playerDetailsDict);
-        DatabaseManager.Instance.SaveData("PlayerGameDetails", jsondata2);
+        DatabaseManager.Instance.SaveData("PlayerGameDetails", playerDetailsJson);
         // ShouldCountDown is a one-shot request from the main menu and is cleared right after the
         // countdown starts.
         if (MainMenuUIManager.Instance.ShouldCountDown)
@@ -316,16 +316,16 @@ public class GameplayUIManager : MonoBehaviour
             {
                 // Coins are kept as a string. For example, "250" becomes "10250". The total is
                 // saved at once, as the flag below is.
-                int num =
+                int totalCoins =
                     int.Parse(Singleton.Instance.playerDetailsDict["Coins"]
                         .ToString());
-                Debug.Log("_coins " + num);
-                num += 10000;
+                Debug.Log("_coins " + totalCoins);
+                totalCoins += 10000;
                 Singleton.Instance.playerDetailsDict["Coins"] =
-                    num.ToString();
+                    totalCoins.ToString();
                 DatabaseManager.Instance.SaveData("PlayerGameDetails",
                     Json.Serialize(Singleton.Instance.playerDetailsDict));
-                Debug.Log("_coins " + num);
+                Debug.Log("_coins " + totalCoins);
                 // Marking the flag "true" stops the 10000 coin bonus from being granted again on
                 // later starts.
                 PlayerPrefs.SetString("IsInstalled", "true");
@@ -523,12 +523,12 @@ public class GameplayUIManager : MonoBehaviour
             return 0;
         }
 
-        IDictionary dictionary =
+        IDictionary powerupLevels =
             (IDictionary) this.gameManager.powerupDetailsDict[
                 powerupName];
-        IDictionary dictionary2 =
-            (IDictionary) dictionary["Level" + levelNumber];
-        string capacityText = (string) dictionary2[keyString];
+        IDictionary levelDetails =
+            (IDictionary) powerupLevels["Level" + levelNumber];
+        string capacityText = (string) levelDetails[keyString];
         return int.Parse(capacityText);
     }
 
