@@ -724,8 +724,7 @@ public class GameplayUIManager : MonoBehaviour
     public void PlayTutorial(string tutorialType)
     {
         Debug.Log("PlayTutorial");
-        string text = tutorialType;
-        switch (text)
+        switch (tutorialType)
         {
             case "TutorialLeftNRightArrowCall":
                 this.tutorialImage.SetActive(true);
@@ -1167,17 +1166,13 @@ public class GameplayUIManager : MonoBehaviour
             // playerSexSelection starts as "Female".
             if (GameplayUIManager.Instance.playerSexSelection == "Boy")
             {
-                Vector3 position =
-                    new Vector3(0f, 0.08f, 230f);
                 PlayerManager.Instance.PlayerCharacter[0].transform.position =
-                    position;
+                    new Vector3(0f, 0.08f, 230f);
             }
             else
             {
-                Vector3 position2 =
+                PlayerManager.Instance.PlayerCharacter[1].transform.position =
                     new Vector3(0f, 0.08f, 230f);
-                PlayerManager.Instance.PlayerCharacter[1].transform
-                    .position = position2;
             }
 
             base.StopCoroutine("SwipeUpTutorial");
@@ -1204,17 +1199,13 @@ public class GameplayUIManager : MonoBehaviour
             Singleton.Instance.tutorialDownSlideValue = 1;
             if (GameplayUIManager.Instance.playerSexSelection == "Boy")
             {
-                Vector3 position =
-                    new Vector3(0f, 0f, 420f);
                 PlayerManager.Instance.PlayerCharacter[0].transform.position =
-                    position;
+                    new Vector3(0f, 0f, 420f);
             }
             else
             {
-                Vector3 position2 =
-                    new Vector3(0f, 0f, 420f);
                 PlayerManager.Instance.PlayerCharacter[1].transform.position =
-                    position2;
+                    new Vector3(0f, 0f, 420f);
             }
 
             base.StopCoroutine("SlideDownTutorial");
