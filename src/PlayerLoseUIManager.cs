@@ -175,12 +175,12 @@ public class PlayerLoseUIManager : MonoBehaviour
             // This total is only for display. It adds GameplayUIManager's counter, while the saved
             // total below adds the run's coins not banked yet (PlayerManager.BankCoins), so the
             // two can differ.
-            int totalCapText = playerCurrentCoinCount + GameplayUIManager.Instance.coins;
-            playerTotalCapsCollectedText.text = totalCapText.ToString();
+            int totalCaps = playerCurrentCoinCount + GameplayUIManager.Instance.coins;
+            playerTotalCapsCollectedText.text = totalCaps.ToString();
 
             playerCurrentGemsCount = int.Parse((string)gameManager.playerDetailsDict["GemsCollected"]);
-            int totalGemsText = playerCurrentGemsCount + 0;
-            playerTotalGemsCollectedText.text = totalGemsText.ToString();
+            int totalGems = playerCurrentGemsCount + 0;
+            playerTotalGemsCollectedText.text = totalGems.ToString();
             playerCurrentCoinCount += PlayerManager.Instance.BankCoins();
             // Coins are kept in the dictionary as strings. Every reader int.Parses them, so
             // storing anything other than a decimal integer makes those reads throw.
@@ -237,26 +237,26 @@ public class PlayerLoseUIManager : MonoBehaviour
         /*  Your Best Text Game Lose Screen  */
         if (SceneManager.GetActiveScene().name.Equals("MunnaMichael_Game"))
         {
-            string temp = (string)Singleton.Instance.playerDetailsDict["HighScore"];
-            int tempInt = (int)Math.Ceiling(PlayerManager.Instance.score);
+            string storedHighScore = (string)Singleton.Instance.playerDetailsDict["HighScore"];
+            int runScore = (int)Math.Ceiling(PlayerManager.Instance.score);
             // A tie lands here and resends the same score, including the high-score analytics
             // event.
-            if (int.Parse(temp) > tempInt)
+            if (int.Parse(storedHighScore) > runScore)
             {
-                yourBestText.text = temp;
-                yourBestText1.text = temp;
-                GooglePlayHandler.Instance.LeaderboardUpdate(int.Parse(temp));
+                yourBestText.text = storedHighScore;
+                yourBestText1.text = storedHighScore;
+                GooglePlayHandler.Instance.LeaderboardUpdate(int.Parse(storedHighScore));
             }
             else
             {
-                yourBestText.text = (tempInt).ToString();
-                yourBestText1.text = (tempInt).ToString();
-                GooglePlayHandler.Instance.LeaderboardUpdate(tempInt);
+                yourBestText.text = (runScore).ToString();
+                yourBestText1.text = (runScore).ToString();
+                GooglePlayHandler.Instance.LeaderboardUpdate(runScore);
                 AnalyticsManager.Instance.AddFlurryEvent("Play", new Dictionary<string, string>
                 {
-                    {"HighScore",tempInt.ToString()},
+                    {"HighScore",runScore.ToString()},
                 });
-                AnalyticsManager.Instance.AddGoogleEvent("Play", tempInt.ToString(), "High Score");
+                AnalyticsManager.Instance.AddGoogleEvent("Play", runScore.ToString(), "High Score");
             }
         }
         // The remaining analytics events are sent half a second later through Invoke. Renaming
@@ -289,13 +289,13 @@ public class PlayerLoseUIManager : MonoBehaviour
     /// Saves the rounded-up run score under the given key, but only if it is strictly greater. The
     /// key must already exist and hold an int string, otherwise the cast or the parse throws.
     /// </summary>
-    void UpdatingScoreInDict(string highscore)
+    void UpdatingScoreInDict(string highScoreKey)
     {
-        string temp = (string)Singleton.Instance.playerDetailsDict[highscore];
-        if (((int)Math.Ceiling(PlayerManager.Instance.score)) > int.Parse(temp))
+        string bestScore = (string)Singleton.Instance.playerDetailsDict[highScoreKey];
+        if (((int)Math.Ceiling(PlayerManager.Instance.score)) > int.Parse(bestScore))
         {
-            temp = ((int)Math.Ceiling(PlayerManager.Instance.score)).ToString();
-            Singleton.Instance.playerDetailsDict[highscore] = temp;
+            bestScore = ((int)Math.Ceiling(PlayerManager.Instance.score)).ToString();
+            Singleton.Instance.playerDetailsDict[highScoreKey] = bestScore;
             string data = MiniJSON.Json.Serialize(Singleton.Instance.playerDetailsDict);
             DatabaseManager.Instance.SaveData("PlayerGameDetails", data);
             PlayerPrefs.Save();
