@@ -332,8 +332,7 @@ public class PlayerLoseUIManager : MonoBehaviour
         {
             Time.timeScale = 1.0f;
             PlayerManager.Instance.Pause(false);
-            string level = Application.loadedLevelName;
-            SceneManager.LoadScene(level);
+            SceneManager.LoadScene(Application.loadedLevelName);
         }
     }
 
