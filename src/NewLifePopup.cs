@@ -58,13 +58,13 @@ public class NewLifePopup : MonoBehaviour {
     /// <summary>
     /// Showvideos the callback handler.
     /// </summary>
-    /// <param name="arg1">Arg1.</param>
-    /// <param name="arg2">Arg2.</param>
-    private void ShowVideoCallbackHandler(MM.AdManager.VideoResult arg1, int arg2) {
+    /// <param name="result">How the video ad ended.</param>
+    /// <param name="rewardCoins">Number of coins to reward.</param>
+    private void ShowVideoCallbackHandler(MM.AdManager.VideoResult result, int rewardCoins) {
         // The flag is reset before the callback so the handler sees the ad as finished.
         GameplayUIManager.Instance.addIsPlaying = false;
         // Only Complete grants the life. Cancelled, failed and any other result report false.
-        switch (arg1) {
+        switch (result) {
             case MM.AdManager.VideoResult.Complete:
                 if (this.HandlerCallback != null) {
                     HandlerCallback(true);
