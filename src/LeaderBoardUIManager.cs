@@ -62,10 +62,10 @@ public class LeaderBoardUIManager : MonoBehaviour
 
         // Values in playerDetailsDict are strings. A value that is not an integer string makes
         // int.Parse throw, and a non-string value makes the cast throw.
-        int Value = int.Parse((string)(gameManager.playerDetailsDict["UnlockAllAchievement"]));
+        int unlockAllFlag = int.Parse((string)(gameManager.playerDetailsDict["UnlockAllAchievement"]));
         // 1 means everything was bought at once, so all unlock buttons are hidden. Any other value
         // restores each achievement's own state.
-        if (Value == 1)
+        if (unlockAllFlag == 1)
         {
             UnlockAllAchievementFromDict();
         }
@@ -141,10 +141,10 @@ public class LeaderBoardUIManager : MonoBehaviour
         currentMultiplier++;
         playerMultiplierText.text = currentMultiplier.ToString() + "X";
         gameManager.playerDetailsDict["MultiplierValue"] = currentMultiplier.ToString();
-        string m_playerDetailsString = MiniJSON.Json.Serialize(gameManager.playerDetailsDict);
+        string playerDetailsJson = MiniJSON.Json.Serialize(gameManager.playerDetailsDict);
         // Saves everything in the dictionary, including any coin, gem or status change made before
         // this call.
-        DatabaseManager.Instance.SaveData("PlayerGameDetails", m_playerDetailsString);
+        DatabaseManager.Instance.SaveData("PlayerGameDetails", playerDetailsJson);
     }
 
     /// <summary>
@@ -162,9 +162,9 @@ public class LeaderBoardUIManager : MonoBehaviour
     /// </summary>
     public void UnlockAllAchievementValues()
     {
-        int Value = int.Parse((string)(gameManager.playerDetailsDict["UnlockAllAchievement"]));
+        int unlockAllFlag = int.Parse((string)(gameManager.playerDetailsDict["UnlockAllAchievement"]));
 
-        if (Value == 1)
+        if (unlockAllFlag == 1)
         {
             return;
         }
@@ -176,10 +176,10 @@ public class LeaderBoardUIManager : MonoBehaviour
 
         // The flag is set and saved only after the buttons are hidden. On later openings, OnEnable
         // reads it and calls UnlockAllAchievementFromDict.
-        Value = 1;
-        gameManager.playerDetailsDict["UnlockAllAchievement"] = Value.ToString();
-        string m_playerDetailsString = MiniJSON.Json.Serialize(gameManager.playerDetailsDict);
-        DatabaseManager.Instance.SaveData("PlayerGameDetails", m_playerDetailsString);
+        unlockAllFlag = 1;
+        gameManager.playerDetailsDict["UnlockAllAchievement"] = unlockAllFlag.ToString();
+        string playerDetailsJson = MiniJSON.Json.Serialize(gameManager.playerDetailsDict);
+        DatabaseManager.Instance.SaveData("PlayerGameDetails", playerDetailsJson);
     }
 
     /// <summary>
@@ -202,8 +202,8 @@ public class LeaderBoardUIManager : MonoBehaviour
     public void UpdateUnclockStatus()
     {
 
-        int Value = GetAchievementUnclockStatus("Runner");
-        if (Value == 1)
+        int unlockStatus = GetAchievementUnclockStatus("Runner");
+        if (unlockStatus == 1)
         {
             unlockAchievement[0].GetComponent<MissionUnlocker>().UnlockThis();
         }
@@ -213,8 +213,8 @@ public class LeaderBoardUIManager : MonoBehaviour
         }
 
 
-        Value = GetAchievementUnclockStatus("Jogger");
-        if (Value == 1)
+        unlockStatus = GetAchievementUnclockStatus("Jogger");
+        if (unlockStatus == 1)
         {
             unlockAchievement[1].GetComponent<MissionUnlocker>().UnlockThis();
         }
@@ -224,8 +224,8 @@ public class LeaderBoardUIManager : MonoBehaviour
         }
 
 
-        Value = GetAchievementUnclockStatus("StarGuru");
-        if (Value == 1)
+        unlockStatus = GetAchievementUnclockStatus("StarGuru");
+        if (unlockStatus == 1)
         {
             unlockAchievement[2].GetComponent<MissionUnlocker>().UnlockThis();
         }
@@ -234,8 +234,8 @@ public class LeaderBoardUIManager : MonoBehaviour
             unlockAchievement[2].GetComponent<MissionUnlocker>().LockThis();
         }
 
-        Value = GetAchievementUnclockStatus("Hurdler");
-        if (Value == 1)
+        unlockStatus = GetAchievementUnclockStatus("Hurdler");
+        if (unlockStatus == 1)
         {
             unlockAchievement[3].GetComponent<MissionUnlocker>().UnlockThis();
         }
@@ -244,8 +244,8 @@ public class LeaderBoardUIManager : MonoBehaviour
             unlockAchievement[3].GetComponent<MissionUnlocker>().LockThis();
         }
 
-        Value = GetAchievementUnclockStatus("Marathoner");
-        if (Value == 1)
+        unlockStatus = GetAchievementUnclockStatus("Marathoner");
+        if (unlockStatus == 1)
         {
             unlockAchievement[4].GetComponent<MissionUnlocker>().UnlockThis();
         }
@@ -254,8 +254,8 @@ public class LeaderBoardUIManager : MonoBehaviour
             unlockAchievement[4].GetComponent<MissionUnlocker>().LockThis();
         }
 
-        Value = GetAchievementUnclockStatus("Collector");
-        if (Value == 1)
+        unlockStatus = GetAchievementUnclockStatus("Collector");
+        if (unlockStatus == 1)
         {
             unlockAchievement[5].GetComponent<MissionUnlocker>().UnlockThis();
         }
@@ -264,8 +264,8 @@ public class LeaderBoardUIManager : MonoBehaviour
             unlockAchievement[5].GetComponent<MissionUnlocker>().LockThis();
         }
 
-        Value = GetAchievementUnclockStatus("Grabber");
-        if (Value == 1)
+        unlockStatus = GetAchievementUnclockStatus("Grabber");
+        if (unlockStatus == 1)
         {
             unlockAchievement[6].GetComponent<MissionUnlocker>().UnlockThis();
         }
@@ -274,8 +274,8 @@ public class LeaderBoardUIManager : MonoBehaviour
             unlockAchievement[6].GetComponent<MissionUnlocker>().LockThis();
         }
 
-        Value = GetAchievementUnclockStatus("Nab");
-        if (Value == 1)
+        unlockStatus = GetAchievementUnclockStatus("Nab");
+        if (unlockStatus == 1)
         {
             unlockAchievement[7].GetComponent<MissionUnlocker>().UnlockThis();
         }
@@ -284,8 +284,8 @@ public class LeaderBoardUIManager : MonoBehaviour
             unlockAchievement[7].GetComponent<MissionUnlocker>().LockThis();
         }
 
-        Value = GetAchievementUnclockStatus("GemsCollector");
-        if (Value == 1)
+        unlockStatus = GetAchievementUnclockStatus("GemsCollector");
+        if (unlockStatus == 1)
         {
             unlockAchievement[8].GetComponent<MissionUnlocker>().UnlockThis();
         }
@@ -294,8 +294,8 @@ public class LeaderBoardUIManager : MonoBehaviour
             unlockAchievement[8].GetComponent<MissionUnlocker>().LockThis();
         }
 
-        Value = GetAchievementUnclockStatus("Bauble");
-        if (Value == 1)
+        unlockStatus = GetAchievementUnclockStatus("Bauble");
+        if (unlockStatus == 1)
         {
             unlockAchievement[9].GetComponent<MissionUnlocker>().UnlockThis();
         }
@@ -304,8 +304,8 @@ public class LeaderBoardUIManager : MonoBehaviour
             unlockAchievement[9].GetComponent<MissionUnlocker>().LockThis();
         }
 
-        Value = GetAchievementUnclockStatus("FiveDays");
-        if (Value == 1)
+        unlockStatus = GetAchievementUnclockStatus("FiveDays");
+        if (unlockStatus == 1)
         {
             unlockAchievement[10].GetComponent<MissionUnlocker>().UnlockThis();
         }
@@ -314,8 +314,8 @@ public class LeaderBoardUIManager : MonoBehaviour
             unlockAchievement[10].GetComponent<MissionUnlocker>().LockThis();
         }
 
-        Value = GetAchievementUnclockStatus("TenDays");
-        if (Value == 1)
+        unlockStatus = GetAchievementUnclockStatus("TenDays");
+        if (unlockStatus == 1)
         {
             unlockAchievement[11].GetComponent<MissionUnlocker>().UnlockThis();
         }
@@ -324,8 +324,8 @@ public class LeaderBoardUIManager : MonoBehaviour
             unlockAchievement[11].GetComponent<MissionUnlocker>().LockThis();
         }
 
-        Value = GetAchievementUnclockStatus("FifteenDays");
-        if (Value == 1)
+        unlockStatus = GetAchievementUnclockStatus("FifteenDays");
+        if (unlockStatus == 1)
         {
             unlockAchievement[12].GetComponent<MissionUnlocker>().UnlockThis();
         }
@@ -853,8 +853,8 @@ public class LeaderBoardUIManager : MonoBehaviour
     /// </summary>
     public void UpdateGemsInDict()
     {
-        string m_playerDetailsString = MiniJSON.Json.Serialize(gameManager.playerDetailsDict);
-        DatabaseManager.Instance.SaveData("PlayerGameDetails", m_playerDetailsString);
+        string playerDetailsJson = MiniJSON.Json.Serialize(gameManager.playerDetailsDict);
+        DatabaseManager.Instance.SaveData("PlayerGameDetails", playerDetailsJson);
     }
 
     /// <summary>
