@@ -117,11 +117,11 @@ public class LevelSelectionImageController : MonoBehaviour
     {
         if (currentIndex != 0)
         {
-            int tempVal = currentIndex - 1;
+            int lastStep = currentIndex - 1;
 
-            for (int i = 0; i <= tempVal; i++)
+            for (int i = 0; i <= lastStep; i++)
             {
-                print(tempVal);
+                print(lastStep);
                 PreviousLevel();
             }
         }
@@ -139,10 +139,10 @@ public class LevelSelectionImageController : MonoBehaviour
             {
                 Next();
             }
-            int tempVal = currentIndex - 2;
+            int lastStep = currentIndex - 2;
 
 
-            for (int i = 0; i <= tempVal; i++)
+            for (int i = 0; i <= lastStep; i++)
             {
                 PreviousLevel();
             }
@@ -164,9 +164,9 @@ public class LevelSelectionImageController : MonoBehaviour
             }
             if (currentIndex == 0)
             {
-                int tempVal = currentIndex + 1;
+                int stepCount = currentIndex + 1;
 
-                for (int i = 0; i < tempVal; i++)
+                for (int i = 0; i < stepCount; i++)
                 {
                     Next();
                 }
@@ -189,22 +189,22 @@ public class LevelSelectionImageController : MonoBehaviour
         {
             if (currentIndex == 0)
             {
-                int tempVal = currentIndex + 2;
+                int lastStep = currentIndex + 2;
 
-                for (int i = 0; i <= tempVal; i++)
+                for (int i = 0; i <= lastStep; i++)
                 {
-                    print(tempVal);
+                    print(lastStep);
                     Next();
                 }
             }
 
             if (currentIndex == 1)
             {
-                int tempVal = currentIndex;
+                int lastStep = currentIndex;
 
-                for (int i = 0; i <= tempVal; i++)
+                for (int i = 0; i <= lastStep; i++)
                 {
-                    print(tempVal);
+                    print(lastStep);
                     Next();
                 }
             }
