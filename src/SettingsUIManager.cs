@@ -327,8 +327,8 @@ public class SettingsUIManager : MonoBehaviour
     {
         // Stored as a string so the int.Parse in OnEnable can read it back.
         gameManager.playerDetailsDict["TutorialStatus"] = tutorialStatus.ToString();
-        string   data = MiniJSON.Json.Serialize(Singleton.Instance.playerDetailsDict);
-        DatabaseManager.Instance.SaveData("PlayerGameDetails", data);
+        string   playerDetailsJson = MiniJSON.Json.Serialize(Singleton.Instance.playerDetailsDict);
+        DatabaseManager.Instance.SaveData("PlayerGameDetails", playerDetailsJson);
     }
     public void CloseButtonClicked()
     {
