@@ -180,7 +180,7 @@ namespace MM {
         /// reminders. Note that the value 24 is an ID, not a delay.
         /// </summary>
         private const int Local_Notification_First_ID = 30;
-        private const int Local_Notification_First_SECOND = 24;
+        private const int Local_Notification_Second_ID = 24;
 
         private const int Local_Notification_MIDNIGHT = 1000;
         public Color32 colorWhite;
@@ -190,11 +190,11 @@ namespace MM {
         private void EnableNotification() {
             // Schedules three reminders: one 30 minutes out, one 30 hours out, and one at the next
             // midnight.
-            TimeSpan span = TimeSpan.FromMinutes(30);
-            int num = LocalNotification.SendNotification(Local_Notification_First_ID, span, "Munna Michael", "Hey Champ, Munna is waiting for you!", colorWhite, true, true, true, string.Empty);
+            TimeSpan firstDelay = TimeSpan.FromMinutes(30);
+            LocalNotification.SendNotification(Local_Notification_First_ID, firstDelay, "Munna Michael", "Hey Champ, Munna is waiting for you!", colorWhite, true, true, true, string.Empty);
 
-            TimeSpan span2 = TimeSpan.FromHours(30);
-            LocalNotification.SendNotification(Local_Notification_First_SECOND, span2, "Munna Michael", "Help Munna to fulfil his dream", colorWhite, true, true, true, string.Empty);
+            TimeSpan secondDelay = TimeSpan.FromHours(30);
+            LocalNotification.SendNotification(Local_Notification_Second_ID, secondDelay, "Munna Michael", "Help Munna to fulfil his dream", colorWhite, true, true, true, string.Empty);
 
             LocalNotification.SendNotification(Local_Notification_MIDNIGHT, LocalNotification.GetMidNightTimeFromNow(), "Munna Michael", "Win daily bonus points of 200 coins", colorWhite, true, true, true, string.Empty);
         }
@@ -205,7 +205,7 @@ namespace MM {
         private void DisableNotification() {
             LocalNotification.CancelNotification(Local_Notification_First_ID);
 
-            LocalNotification.CancelNotification(Local_Notification_First_SECOND);
+            LocalNotification.CancelNotification(Local_Notification_Second_ID);
 
             LocalNotification.CancelNotification(Local_Notification_MIDNIGHT);
         }
