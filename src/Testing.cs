@@ -176,14 +176,14 @@ public class Testing : MonoBehaviour
         }
     }
 
-    void HandleAction(bool obj)
+    void HandleAction(bool status)
     {
-        Debug.Log("HandleAction " + obj);
+        Debug.Log("HandleAction " + status);
     }
 
-    void VideoResultHandleAction(AdManager.VideoResult arg1, int obj)
+    void VideoResultHandleAction(AdManager.VideoResult result, int coins)
     {
-        Debug.Log("HandleAction " + arg1);
-        Debug.Log("HandleAction " + obj);
+        Debug.Log("HandleAction " + result);
+        Debug.Log("HandleAction " + coins);
     }
 }
