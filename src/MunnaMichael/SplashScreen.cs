@@ -116,13 +116,11 @@ namespace MunnaMichael
             }
             else if( logo.gameObject.activeInHierarchy )
             {
-                CanvasGroup alphaValue = logo.GetComponent<CanvasGroup>();
-                alphaValue.alpha = alpha;
+                logo.GetComponent<CanvasGroup>().alpha = alpha;
             }
             else if( splash2Image.gameObject.activeInHierarchy )
             {
-                CanvasGroup alphaValue = splash2Image.GetComponent<CanvasGroup>();
-                alphaValue.alpha = alpha;
+                splash2Image.GetComponent<CanvasGroup>().alpha = alpha;
             }
             else
             {
