@@ -7,10 +7,10 @@ public class ResetTween : MonoBehaviour
 
         // Needs a TweenScale on this object. Rewinding before enabling replays the scale from its
         // start every time the object is shown.
-        TweenScale _temp = transform.GetComponent<TweenScale>();
-        _temp.ResetToBeginning();
+        TweenScale tweenScale = transform.GetComponent<TweenScale>();
+        tweenScale.ResetToBeginning();
 
-        _temp.enabled = true;
+        tweenScale.enabled = true;
     }
     void OnDisable()
     {
