@@ -7,7 +7,7 @@ public class CameraWobble : MonoBehaviour
     public float speed;
     public float _shakeAmount;
     public float _speed;
-    Transform temp;
+    Transform cachedTransform;
     Quaternion _rotation;
     Vector3 _pos;
 
@@ -17,7 +17,7 @@ public class CameraWobble : MonoBehaviour
     {
         // The rest rotation and position are captured once, and later moves reset to them.
         wobbling = true;
-        temp = transform;
+        cachedTransform = transform;
         _rotation = transform.localRotation;
         _pos = transform.localPosition;
     }
@@ -32,12 +32,12 @@ public class CameraWobble : MonoBehaviour
         {
             SideJumpright();
             // Resets to the rest rotation right after the tilt tweens are queued.
-            temp.localRotation = _rotation;
+            cachedTransform.localRotation = _rotation;
         }
         else if (Input.GetKeyDown(KeyCode.A))
         {
             SideJumpleft();
-            temp.localRotation = _rotation;
+            cachedTransform.localRotation = _rotation;
         }
         else if (Input.GetKeyDown(KeyCode.S))
         {
@@ -75,7 +75,7 @@ public class CameraWobble : MonoBehaviour
         iTween.MoveBy(gameObject, iTween.Hash("y", -3f, "easetype", "easeInSine", "looptype", "none", "time", 1f, "speed", 10f));
         // The camera drops 3 and rises 3 after a 1.2 s delay, giving a net change of zero.
         iTween.MoveBy(gameObject, iTween.Hash("y", 3f, "easetype", "easeOutSine", "looptype", "none", "delay", 1.2f, "speed", 10f));
-        temp.localPosition = _pos;
+        cachedTransform.localPosition = _pos;
         wobbling = true;
     }
 
@@ -86,7 +86,7 @@ public class CameraWobble : MonoBehaviour
         iTween.MoveBy(gameObject, iTween.Hash("y", 1f, "easetype", "easeInSine", "looptype", "none", "time", 1f, "speed", 10f));
         // The camera lifts 1 and drops 1 after 1 s, so it ends where it started.
         iTween.MoveBy(gameObject, iTween.Hash("y", -1f, "easetype", "easeOutSine", "looptype", "none", "delay", 1f, "speed", 10f));
-        temp.localPosition = _pos;
+        cachedTransform.localPosition = _pos;
         wobbling = true;
     }
 }
