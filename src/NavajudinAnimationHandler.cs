@@ -94,10 +94,10 @@ public class NavajudinAnimationHandler : MonoBehaviour {
             targetPosition.z = player.position.z;
 
             // Calculating distance between target and player
-            float distance = Vector3.Distance(transform.position, targetPosition);
+            float playerDistance = Vector3.Distance(transform.position, targetPosition);
 
             // Player in range
-            if (distance <= this.distance && !animatior.gameObject.activeInHierarchy && TargetAtFront()) {
+            if (playerDistance <= this.distance && !animatior.gameObject.activeInHierarchy && TargetAtFront()) {
 
                 // The active check means this fires only when the player enters range, not every
                 // frame.
@@ -105,7 +105,7 @@ public class NavajudinAnimationHandler : MonoBehaviour {
                 // Play animations according to the point where player is in X axis
                 StartCoroutine(PlayAnimation(transform.InverseTransformPoint(player.transform.position).x));
             }// player stepped over navajudin
-            else if (distance < 3) {
+            else if (playerDistance < 3) {
                 // Within 3 units the turn stops. The handle is cleared so a later turn can start a
                 // new coroutine.
                 canTurn = false;
@@ -114,7 +114,7 @@ public class NavajudinAnimationHandler : MonoBehaviour {
                     mSmoothRotation = null;
                 }
             }// Navajudin out of range
-            else if (distance > this.distance * 0.5f && animatior.gameObject.activeInHierarchy && !TargetAtFront()) {
+            else if (playerDistance > this.distance * 0.5f && animatior.gameObject.activeInHierarchy && !TargetAtFront()) {
                 animatior.gameObject.SetActive(false);
                 animatior.transform.rotation = hideRotation;
             }
