@@ -29,8 +29,7 @@ public class HUDFPS : MonoBehaviour
             // display two fractional digits (f2 format)
             float fps = accum / frames;
             // With accum 300 over 5 frames this shows "60.00 FPS".
-            string format = System.String.Format("{0:F2} FPS", fps);
-            easyText.text = format;
+            easyText.text = System.String.Format("{0:F2} FPS", fps);
             timeleft = updateInterval;
             accum = 0.0F;
             frames = 0;
