@@ -526,9 +526,7 @@ audioSource.volume = (PlayerPrefs.GetFloat("soundVolume")) - 0.2f;
 	/// </summary>
 	public int RandomSelection()
 	{
-		int random = UnityEngine.Random.Range(1, 3);
-		
-		return random;
+		return UnityEngine.Random.Range(1, 3);
 	}
 
 	/// <summary>
@@ -536,9 +534,7 @@ audioSource.volume = (PlayerPrefs.GetFloat("soundVolume")) - 0.2f;
 	/// </summary>
 	public int AutoRandomSelection()
 	{
-		int random = UnityEngine.Random.Range(1, 5);
-		
-		return random;
+		return UnityEngine.Random.Range(1, 5);
 	}
 
 
