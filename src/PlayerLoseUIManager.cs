@@ -506,7 +506,7 @@ public class PlayerLoseUIManager : MonoBehaviour
         AdManager.Instance.ShowVideoAd(ShowVideCallbackHandler);
     }
 
-    private void ShowVideCallbackHandler(AdManager.VideoResult result, int value)
+    private void ShowVideCallbackHandler(AdManager.VideoResult result, int rewardCoins)
     {
         GameplayUIManager.Instance.addIsPlaying = false;
         switch (result)

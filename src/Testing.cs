@@ -181,9 +181,9 @@ public class Testing : MonoBehaviour
         Debug.Log("HandleAction " + status);
     }
 
-    void VideoResultHandleAction(AdManager.VideoResult result, int coins)
+    void VideoResultHandleAction(AdManager.VideoResult result, int rewardCoins)
     {
         Debug.Log("HandleAction " + result);
-        Debug.Log("HandleAction " + coins);
+        Debug.Log("HandleAction " + rewardCoins);
     }
 }
