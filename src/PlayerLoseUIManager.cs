@@ -321,18 +321,13 @@ public class PlayerLoseUIManager : MonoBehaviour
         }
 
         // LoadScene takes effect at the end of the frame, so the code below it still runs in this
-        // frame. The level being played is loaded once: here, or below when testFromWhichScreen
-        // is 1.
-        if (MainMenuUIManager.Instance.testFromWhichScreen != 1)
-        {
-            SceneManager.LoadScene(Application.loadedLevelName);
-        }
+        // frame. The level being played is loaded once.
+        SceneManager.LoadScene(Application.loadedLevelName);
         MainMenuUIManager.Instance.ShouldCountDown = true;
         if (MainMenuUIManager.Instance.testFromWhichScreen == 1)
         {
             Time.timeScale = 1.0f;
             PlayerManager.Instance.Pause(false);
-            SceneManager.LoadScene(Application.loadedLevelName);
         }
     }
 
